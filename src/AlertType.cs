@@ -1,0 +1,5 @@
+public enum AlertType
+{
+    OK = 0,
+    YesNo = 1,
+}

@@ -1,0 +1,7 @@
+using LuaInterface;
+
+public static class TestProtol
+{
+    [LuaByteBuffer]
+    public static byte[] data;
+}

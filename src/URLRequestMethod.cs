@@ -1,0 +1,5 @@
+public enum URLRequestMethod
+{
+    GET = 0,
+    POST = 1,
+}

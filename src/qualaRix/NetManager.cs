@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+using System.Net.Sockets;
+using System;
+
+namespace qualaRix
+{
+	public class NetManager
+	{
+        public ClientSocket cs;
+        private Queue PacketsList = new Queue();
+        public NetManager(ClientSocket cs)
+        {
+            this.cs = cs;
+        }
+
+        public void AddPacket(NetPacket packet)
+        {
+            qualaRixData data = new qualaRixData(cs.nd);
+            data.unPack(packet.bytes, packet.head.TCPInfo.wPacketSize);
+            lock (PacketsList)
+            {
+                PacketsList.Enqueue(data);
+            }
+        }
+
+        public qualaRixData GetPacket()
+        {
+            lock (PacketsList)
+            {
+                if (PacketsList.Count == 0)
+                    return null;
+                return (qualaRixData)PacketsList.Dequeue();
+            }
+        }
+
+        public bool handler(Action<ClientSocket, qualaRixData> onhandler)
+        {
+            bool result = false;
+            qualaRixData packet = null;
+            packet = GetPacket();
+            while (packet != null)
+            {
+                if (! cs.IsNetTest(packet))
+                    onhandler(cs,packet);
+                packet = null;
+                result = true;
+            }
+            return result;
+        }
+
+
+        public void Clear()
+        {
+            PacketsList.Clear();
+        }
+	}
+}
