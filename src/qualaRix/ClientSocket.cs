@@ -258,7 +258,7 @@ namespace qualaRix
         {
             qualaRixData datapro = new qualaRixData(nd);
             datapro.Pack(mainCmdID,subCmdID, data, dataLen);
-            SendBuf(datapro.buff, datapro.bufLen);
+            SendBuf(datapro.buff, (int)datapro.bufLen);
         }
 
         public void SendBuf(byte[] buf, int bufLen)

@@ -1,0 +1,27 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap in its module: classes of the global namespace at the top level,
+/// qualaRix.Net.ClientNetWork as qualaRix.Net.ClientNetWork, and so on.
+/// </summary>
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        InvokeManagerWrap.Register(L);
+        LoadProgressWrap.Register(L);
+        L.BeginModule("HZMahJong");
+        L.BeginModule("Game");
+        HZMahJong_Game_MahJongWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("qualaRix");
+        L.BeginModule("Net");
+        qualaRix_Net_ClientNetWorkWrap.Register(L);
+        qualaRix_Net_ClientShortNetWorkWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+    }
+}

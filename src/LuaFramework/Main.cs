@@ -1,0 +1,33 @@
+using UnityEngine;
+using LuaInterface;
+
+namespace LuaFramework
+{
+    /// <summary>
+    /// The start: the object of the first scene. Opens the Lua state, registers the wraps, hands
+    /// Lua its own GameObject as the global gameObject, runs the Lua main file and calls Main().
+    /// </summary>
+    public class Main : MonoBehaviour
+    {
+        public string luaFile = "main.lua";
+
+        public static LuaState lua;
+
+        void Start()
+        {
+            if (lua != null)
+            {
+                lua.Dispose();
+            }
+            lua = new LuaState();
+            LuaBinder.Bind(lua);
+            lua["gameObject"] = gameObject;
+            lua.DoFile(luaFile);
+            LuaFunction main = lua.GetFunction("Main");
+            if (main != null)
+            {
+                main.Call();
+            }
+        }
+    }
+}

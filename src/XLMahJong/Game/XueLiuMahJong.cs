@@ -1,0 +1,11 @@
+using SelneZa.HuaPai;
+
+namespace XLMahJong.Game
+{
+    /// <summary>
+    /// A tile of the XueLiu table.
+    /// </summary>
+    public class XueLiuMahJong : HuaPai
+    {
+    }
+}
