@@ -17,6 +17,10 @@ public static class LuaBinder
         L.EndModule();
         L.EndModule();
         L.BeginModule("qualaRix");
+        qualaRix_ClientSocketWrap.Register(L);
+        L.BeginModule("Data");
+        qualaRix_Data_DataBaseWrap.Register(L);
+        L.EndModule();
         L.BeginModule("Net");
         qualaRix_Net_ClientNetWorkWrap.Register(L);
         qualaRix_Net_ClientShortNetWorkWrap.Register(L);

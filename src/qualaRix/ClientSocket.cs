@@ -137,6 +137,7 @@ namespace qualaRix
             catch (Exception e)
             {
                 LuaFramework.Util.LogError("ConnectionCallback Error: " + e.Message);
+                isConncetFailed = true;
                 OnChangeNetAction(NetAction.Failed);
             }
         }

@@ -173,7 +173,7 @@ namespace LuaInterface
             }
         }
 
-        /// <summary>Numbers, strings, booleans and byte[] go as Lua values, Lua references as
+        /// <summary>Numbers, strings, booleans and byte[] go as Lua values, other arrays as tables, Lua references as
         /// themselves, a destroyed Unity object as nil, anything else as userdata.</summary>
         public static void Push(IntPtr L, object o)
         {
@@ -185,6 +185,16 @@ namespace LuaInterface
             else if (o is Enum) lua.PushInteger(Convert.ToInt64(o));
             else if (o is IConvertible && o.GetType().IsPrimitive) lua.PushNumber(Convert.ToDouble(o));
             else if (o is LuaBaseRef) ((LuaBaseRef)o).Push(L);
+            else if (o is Array)
+            {
+                Array array = (Array)o;
+                lua.CreateTable(array.Length, 0);
+                for (int i = 0; i < array.Length; i++)
+                {
+                    Push(L, array.GetValue(i));
+                    lua.RawSetInteger(-2, i + 1);
+                }
+            }
             else LuaState.Get(L).PushObject(L, o);
         }
 
