@@ -12,6 +12,10 @@ public static class DelegateFactory
         {
             return new Action(() => func.Call());
         }
+        if (t == typeof(Action<NotiData>))
+        {
+            return new Action<NotiData>(data => func.Call(data));
+        }
         throw new LuaException("no delegate factory for " + t.FullName);
     }
 }

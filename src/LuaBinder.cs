@@ -16,6 +16,12 @@ public static class LuaBinder
         HZMahJong_Game_MahJongWrap.Register(L);
         L.EndModule();
         L.EndModule();
+        ThreadEventWrap.Register(L);
+        NotiDataWrap.Register(L);
+        L.BeginModule("LuaFramework");
+        LuaFramework_SoundManagerWrap.Register(L);
+        LuaFramework_ThreadManagerWrap.Register(L);
+        L.EndModule();
         L.BeginModule("qualaRix");
         qualaRix_ClientSocketWrap.Register(L);
         L.BeginModule("Data");

@@ -5,7 +5,8 @@ namespace LuaFramework
 {
     /// <summary>
     /// The start: the object of the first scene. Opens the Lua state, registers the wraps, hands
-    /// Lua its own GameObject as the global gameObject, runs the Lua main file and calls Main().
+    /// Lua its own GameObject and managers as globals (gameObject, soundMgr, threadMgr), adds the
+    /// resource check, runs the Lua main file and calls Main().
     /// </summary>
     public class Main : MonoBehaviour
     {
@@ -22,6 +23,9 @@ namespace LuaFramework
             lua = new LuaState();
             LuaBinder.Bind(lua);
             lua["gameObject"] = gameObject;
+            lua["soundMgr"] = gameObject.AddComponent<SoundManager>();
+            lua["threadMgr"] = gameObject.AddComponent<ThreadManager>();
+            gameObject.AddComponent<CheckResource>();
             lua.DoFile(luaFile);
             LuaFunction main = lua.GetFunction("Main");
             if (main != null)

@@ -8,6 +8,14 @@ namespace LuaFramework
     public static class Util
     {
         /// <summary>
+        /// The app's own files (files.txt and the resources it has).
+        /// </summary>
+        public static string DataPath
+        {
+            get { return Application.persistentDataPath + "/"; }
+        }
+
+        /// <summary>
         /// Rounds to two decimals, so a progress of 0.5 shows as 50%.
         /// </summary>
         public static float Float(object o)

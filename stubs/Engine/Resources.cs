@@ -39,6 +39,13 @@ namespace UnityEngine
             return root;
         }
 
+        /// <summary>Every asset of the type in a folder; for AudioClip, the folder's files.</summary>
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            if (typeof(T) != typeof(AudioClip)) throw new ArgumentException("only clips load by folder here");
+            return (T[])(object)ResourcesAudio.LoadClips(path);
+        }
+
         static GameObject Child(GameObject root, string path)
         {
             Transform t = root.transform;

@@ -43,7 +43,13 @@ namespace LuaInterface
         public static LuaTypes lua_type(IntPtr L, int index) { return (LuaTypes)(int)LuaState.LuaOf(L).Type(index); }
         public static void lua_pushnil(IntPtr L) { LuaState.LuaOf(L).PushNil(); }
         public static void lua_pushboolean(IntPtr L, bool value) { LuaState.LuaOf(L).PushBoolean(value); }
-        public static void lua_pushnumber(IntPtr L, double value) { LuaState.LuaOf(L).PushNumber(value); }
+        /// <summary>tolua's Lua has one number type; a whole number goes as a 5.4 integer so that it
+        /// prints and concatenates as it would there.</summary>
+        public static void lua_pushnumber(IntPtr L, double value)
+        {
+            if (Math.Floor(value) == value && Math.Abs(value) < 9e15) LuaState.LuaOf(L).PushInteger((long)value);
+            else LuaState.LuaOf(L).PushNumber(value);
+        }
         public static void lua_pushinteger(IntPtr L, long value) { LuaState.LuaOf(L).PushInteger(value); }
         public static void lua_pushstring(IntPtr L, string value) { LuaState.LuaOf(L).PushString(value); }
         public static double lua_tonumber(IntPtr L, int index) { return LuaState.LuaOf(L).ToNumber(index); }
@@ -183,7 +189,7 @@ namespace LuaInterface
             else if (o is bool) lua.PushBoolean((bool)o);
             else if (o is byte[]) lua.PushBuffer((byte[])o);
             else if (o is Enum) lua.PushInteger(Convert.ToInt64(o));
-            else if (o is IConvertible && o.GetType().IsPrimitive) lua.PushNumber(Convert.ToDouble(o));
+            else if (o is IConvertible && o.GetType().IsPrimitive) LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
             else if (o is LuaBaseRef) ((LuaBaseRef)o).Push(L);
             else if (o is Array)
             {
