@@ -14,6 +14,7 @@ public static class LuaBinder
         L.BeginModule("HZMahJong");
         L.BeginModule("Game");
         HZMahJong_Game_MahJongWrap.Register(L);
+        HZMahJong_Game_MahJongHandlerWrap.Register(L);
         L.EndModule();
         L.EndModule();
         ThreadEventWrap.Register(L);

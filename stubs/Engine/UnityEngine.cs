@@ -229,19 +229,22 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>References into the copied hierarchy go to the copies; arrays and lists are
+        /// copied, as Unity's serialisation copies them.</summary>
         static object Remap(object value, Dictionary<Object, Object> map)
         {
             Object o = value as Object;
             Object mapped;
             if (o != null && map.TryGetValue(o, out mapped)) return mapped;
-            Array array = value as Array;
-            if (array != null && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+            IList list = value as IList;
+            if (list == null) return value;
+            IList copy = list is Array ? (IList)((Array)list).Clone() : (IList)Activator.CreateInstance(list.GetType());
+            for (int i = 0; i < list.Count; i++)
             {
-                Array copy = (Array)array.Clone();
-                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
-                return copy;
+                if (list is Array) copy[i] = Remap(list[i], map);
+                else copy.Add(Remap(list[i], map));
             }
-            return value;
+            return copy;
         }
     }
 

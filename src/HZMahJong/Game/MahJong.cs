@@ -9,12 +9,16 @@ namespace HZMahJong.Game
     public class MahJong : HuaPai
     {
         /// <summary>
-        /// Shows the value and sets whether the tile takes input.
+        /// Shows the tile with its value, face up or (isShow false) face down.
         /// </summary>
-        public void SetValue(byte value, bool isEnable)
+        public void SetValue(byte value, bool isShow)
         {
             SetValue(value);
-            SetBoxEnable(isEnable);
+            Transform face = transform.Find("value");
+            if (face)
+            {
+                face.gameObject.SetActive(isShow);
+            }
         }
 
         /// <summary>

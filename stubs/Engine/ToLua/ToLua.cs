@@ -191,6 +191,17 @@ namespace LuaInterface
             else if (o is Enum) lua.PushInteger(Convert.ToInt64(o));
             else if (o is IConvertible && o.GetType().IsPrimitive) LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
             else if (o is LuaBaseRef) ((LuaBaseRef)o).Push(L);
+            else if (o is UnityEngine.Vector3)
+            {
+                UnityEngine.Vector3 v = (UnityEngine.Vector3)o;
+                lua.CreateTable(0, 3);
+                LuaDLL.lua_pushnumber(L, v.x);
+                lua.SetField(-2, "x");
+                LuaDLL.lua_pushnumber(L, v.y);
+                lua.SetField(-2, "y");
+                LuaDLL.lua_pushnumber(L, v.z);
+                lua.SetField(-2, "z");
+            }
             else if (o is Array)
             {
                 Array array = (Array)o;
@@ -202,6 +213,43 @@ namespace LuaInterface
                 }
             }
             else LuaState.Get(L).PushObject(L, o);
+        }
+
+        /// <summary>The numbers from index on, count of them.</summary>
+        public static T[] CheckParamsNumber<T>(IntPtr L, int index, int count)
+        {
+            T[] values = new T[Math.Max(count, 0)];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = (T)Convert.ChangeType(LuaDLL.luaL_checknumber(L, index + i), typeof(T));
+            return values;
+        }
+
+        public static T[] ToParamsNumber<T>(IntPtr L, int index, int count)
+        {
+            return CheckParamsNumber<T>(L, index, count);
+        }
+
+        /// <summary>A Lua table (array part) of objects of type T; nil gives null.</summary>
+        public static T[] CheckObjectArray<T>(IntPtr L, int index)
+        {
+            LuaTable table = CheckLuaTable(L, index);
+            if (table == null) return null;
+            object[] items = table.ToArray();
+            T[] result = new T[items.Length];
+            for (int i = 0; i < items.Length; i++)
+            {
+                if (!(items[i] is T)) throw new LuaException(string.Format("bad argument #{0} ({1}[] expected)", index, typeof(T).FullName));
+                result[i] = (T)items[i];
+            }
+            return result;
+        }
+
+        /// <summary>A Vector3 goes to Lua as a table {x, y, z}; this reads one back.</summary>
+        public static UnityEngine.Vector3 ToVector3(IntPtr L, int index)
+        {
+            LuaTable t = ToVarObject(L, index) as LuaTable;
+            if (t == null) return UnityEngine.Vector3.zero;
+            return new UnityEngine.Vector3(Convert.ToSingle(t["x"] ?? 0.0), Convert.ToSingle(t["y"] ?? 0.0), Convert.ToSingle(t["z"] ?? 0.0));
         }
 
         public static void PushObject(IntPtr L, object o)
@@ -232,6 +280,14 @@ namespace LuaInterface
         public static bool CheckTypes<T1, T2, T3>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1), typeof(T2), typeof(T3)); }
         public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1), typeof(T2), typeof(T3), typeof(T4)); }
 
+        /// <summary>Whether count values from index on can be read as t.</summary>
+        public static bool CheckParamsType(IntPtr L, Type t, int index, int count)
+        {
+            for (int i = 0; i < count; i++)
+                if (!CheckType(L, index + i, t)) return false;
+            return true;
+        }
+
         static bool CheckType(IntPtr L, int index, Type t)
         {
             LuaType lt = LuaState.LuaOf(L).Type(index);
@@ -239,7 +295,7 @@ namespace LuaInterface
             if (t == typeof(bool)) return lt == LuaType.Boolean;
             if (t.IsPrimitive) return lt == LuaType.Number;
             if (t == typeof(LuaFunction)) return lt == LuaType.Function || lt == LuaType.Nil;
-            if (t == typeof(LuaTable)) return lt == LuaType.Table || lt == LuaType.Nil;
+            if (t == typeof(LuaTable) || t.IsArray) return lt == LuaType.Table || lt == LuaType.Nil;
             if (lt == LuaType.Nil) return !t.IsValueType;
             return lt == LuaType.UserData && t.IsInstanceOfType(ToLua.ToObject(L, index));
         }
