@@ -23,6 +23,11 @@ public static class LuaBinder
         LuaFramework_SoundManagerWrap.Register(L);
         LuaFramework_ThreadManagerWrap.Register(L);
         L.EndModule();
+        L.BeginModule("XLMahJong");
+        L.BeginModule("Game");
+        XLMahJong_Game_XueLiuMahJongHandlerWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
         L.BeginModule("qualaRix");
         qualaRix_ClientSocketWrap.Register(L);
         L.BeginModule("Data");

@@ -5,8 +5,8 @@ namespace LuaFramework
 {
     /// <summary>
     /// The start: the object of the first scene. Opens the Lua state, registers the wraps, hands
-    /// Lua its own GameObject and managers as globals (gameObject, soundMgr, threadMgr), adds the
-    /// resource check, runs the Lua main file and calls Main().
+    /// Lua its own GameObject, transform and managers as globals (gameObject, transform, soundMgr,
+    /// threadMgr), adds the resource check, runs the Lua main file and calls Main().
     /// </summary>
     public class Main : MonoBehaviour
     {
@@ -23,6 +23,7 @@ namespace LuaFramework
             lua = new LuaState();
             LuaBinder.Bind(lua);
             lua["gameObject"] = gameObject;
+            lua["transform"] = transform;
             lua["soundMgr"] = gameObject.AddComponent<SoundManager>();
             lua["threadMgr"] = gameObject.AddComponent<ThreadManager>();
             gameObject.AddComponent<CheckResource>();

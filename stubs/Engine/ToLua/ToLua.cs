@@ -295,6 +295,7 @@ namespace LuaInterface
             if (t == typeof(bool)) return lt == LuaType.Boolean;
             if (t.IsPrimitive) return lt == LuaType.Number;
             if (t == typeof(LuaFunction)) return lt == LuaType.Function || lt == LuaType.Nil;
+            if (t == typeof(byte[])) return lt == LuaType.String || lt == LuaType.Nil;
             if (t == typeof(LuaTable) || t.IsArray) return lt == LuaType.Table || lt == LuaType.Nil;
             if (lt == LuaType.Nil) return !t.IsValueType;
             return lt == LuaType.UserData && t.IsInstanceOfType(ToLua.ToObject(L, index));
