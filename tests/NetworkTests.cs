@@ -143,6 +143,30 @@ public class NetworkTests
     }
 
     [Fact]
+    public void AConnectionSilentForReciveTimesoutSecondsIsReportedLost()
+    {
+        int port = StartServer();
+        Game.Start(Session + @"
+            function Main()
+                qualaRix.Net.ClientNetWork.reciveTimesout = 0.5
+                client = qualaRix.Net.ClientNetWork.Init('Net'):Create()
+                client:Connect('127.0.0.1', " + port + @")
+            end");
+        try
+        {
+            Assert.True(EngineLoop.RunUntil(() => Events() == "connected", 5));
+            Game.Lua("Net", "Send", Main.lua["client"], 100, 1);
+            Assert.True(EngineLoop.RunUntil(() => Events().Contains("received"), 5));
+            Assert.False(EngineLoop.RunUntil(() => Events().EndsWith("lost"), 0.3f));
+            Assert.True(EngineLoop.RunUntil(() => Events().EndsWith("lost"), 2));
+        }
+        finally
+        {
+            qualaRix.Net.ClientNetWork.reciveTimesout = 15;
+        }
+    }
+
+    [Fact]
     public void AConnectionToAPortNobodyListensOnReportsConnectFailed()
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
