@@ -28,6 +28,11 @@ public class PoolManager : MonoBehaviour
 		}
 	}
 
+	void Start ()
+	{
+		StartCoroutine (OnInit ());
+	}
+
 	//逐帧预先载入该池
 	IEnumerator OnInit ()
 	{  

@@ -39,7 +39,8 @@ public class ServicesTests
         // URLLoader escapes the value and WWWForm escapes it again.
         Assert.Contains("POST /api name=a%2526b", server.Requests);
         EngineLoop.Frame(0.02f);
-        Assert.Equal(4, server.Requests.Count + 1);
+        // The empty Url made no request.
+        Assert.Equal(3, server.Requests.Count);
     }
 
     [Theory]
@@ -98,6 +99,16 @@ public class ServicesTests
         GameObject foreign = new GameObject("foreign");
         PoolManager.instance.Hide(foreign);
         Assert.Same(foreign, PoolManager.instance.Get());
+
+        // A count set before the pool starts is made ahead, one at the end of each frame.
+        EngineLoop.Reset();
+        PoolManager.instance.count = 3;
+        System.Collections.IList made = (System.Collections.IList)typeof(PoolManager).GetField("mList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PoolManager.instance);
+        EngineLoop.Frame(0.02f);
+        Assert.Equal(2, made.Count);
+        EngineLoop.Frame(0.02f);
+        Assert.Equal(3, made.Count);
+        Assert.Same(made[0], PoolManager.instance.Get());
     }
 
     static AudioSource Channel(string field)
