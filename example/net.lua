@@ -14,8 +14,9 @@ end
 
 function Net.OnReceived(db, client)
 	print(string.format("OnReceived: mainID %d subID %d, int %d, string %s", db.mainID, db.subID, db:ReadInt(), db:ReadString(20)))
-	-- 9/9 asks the server to close the connection.
-	client:SendEmptyData(9, 9)
+	-- Half a second later (the net-test packet is answered meanwhile), 9/9 asks the server to
+	-- close the connection.
+	InvokeManager.Get(gameObject):InvokeAction(function() client:SendEmptyData(9, 9) end, 0.5)
 end
 
 function Net.OnLost(client)
