@@ -16,10 +16,6 @@ namespace LuaFramework
 
         void Start()
         {
-            if (lua != null)
-            {
-                lua.Dispose();
-            }
             lua = new LuaState();
             LuaBinder.Bind(lua);
             lua["gameObject"] = gameObject;
