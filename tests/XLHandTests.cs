@@ -44,7 +44,7 @@ public class XLHandTests
         Assert.Equal("1 1 5 18 19 20 41", Row("Hand"));
         Run("h:AddHandleValue(2)");
         Assert.Equal("1 1 5 18 19 20 41 2", Row("Hand"));
-        Assert.Equal(580f, main.transform.Find("Hand").GetChild(7).localPosition.x);
+        Assert.Equal(580f, main.transform.Find("Hand").Cast<Transform>().Last().localPosition.x);
         Run("h:RemoveHandleValue(5, 2) n = h.count");
         Assert.Equal("1 1 18 19 20 41", Row("Hand"));
         Assert.Equal(6.0, Main.lua["n"]);

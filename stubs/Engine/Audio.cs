@@ -15,7 +15,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool mute;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }

@@ -58,7 +58,6 @@ namespace UnityEngine
         /// <summary>One frame of dt seconds.</summary>
         public static void Frame(float dt)
         {
-            Time.deltaTime = dt;
             Time.time += dt;
             Time.frameCount++;
             foreach (MonoBehaviour mb in Behaviours())

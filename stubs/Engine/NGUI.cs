@@ -7,7 +7,6 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public int depth;
-    public int width = 100;
     public int height = 40;
     public Color color = Color.white;
 

@@ -99,13 +99,10 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
-            Fetch(form);
+            Fetch(url, form);
         }
 
-        public string url { get; private set; }
-
-        async void Fetch(WWWForm form)
+        async void Fetch(string url, WWWForm form)
         {
             try
             {
@@ -130,7 +127,6 @@ namespace UnityEngine
 
         public bool isDone { get { return done; } }
         public string error { get { return done ? mError : null; } }
-        public byte[] bytes { get { return mBytes; } }
         public string text { get { return Encoding.UTF8.GetString(mBytes); } }
         public float progress { get { return done ? 1f : 0f; } }
 

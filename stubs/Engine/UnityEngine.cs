@@ -79,8 +79,6 @@ namespace UnityEngine
         bool active = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool prefab)
@@ -96,11 +94,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return (Transform)components[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
@@ -279,11 +272,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         public T GetComponentInParent<T>()
         {
             return gameObject.GetComponentInParent<T>();
@@ -329,11 +317,6 @@ namespace UnityEngine
             EngineLoop.AddInvoke(this, methodName, time, repeatRate);
         }
 
-        public void CancelInvoke()
-        {
-            EngineLoop.invokes.RemoveAll(i => ReferenceEquals(i.target, this));
-        }
-
         public void CancelInvoke(string methodName)
         {
             EngineLoop.invokes.RemoveAll(i => ReferenceEquals(i.target, this) && i.method == methodName);
@@ -375,16 +358,6 @@ namespace UnityEngine
         {
             get { return mParent == null ? localPosition : mParent.position + localPosition; }
             set { localPosition = mParent == null ? value : value - mParent.position; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public Transform Find(string path)
@@ -454,7 +427,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
         public static int frameCount { get; internal set; }
     }
 }
@@ -473,7 +445,6 @@ namespace UnityEngine.SceneManagement
 
     public class AsyncOperation : UnityEngine.YieldInstruction
     {
-        public bool isDone = true;
     }
 
     /// <summary>There are no scenes here: loading one records its name as the active scene.</summary>

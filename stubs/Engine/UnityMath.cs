@@ -36,7 +36,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static bool operator ==(Vector3 a, Vector3 b) { return Distance(a, b) < 1e-5f; }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 

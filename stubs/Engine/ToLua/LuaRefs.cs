@@ -6,7 +6,7 @@ using KeraLua;
 
 namespace LuaInterface
 {
-    public class LuaBaseRef : IDisposable
+    public class LuaBaseRef
     {
         public int reference;
         protected LuaState luaState;
@@ -50,12 +50,6 @@ namespace LuaInterface
         public override int GetHashCode()
         {
             return Pointer().GetHashCode();
-        }
-
-        public void Dispose()
-        {
-            if (reference != 0) luaState.lua.Unref(LuaRegistry.Index, reference);
-            reference = 0;
         }
     }
 

@@ -15,7 +15,7 @@ namespace LuaInterface
         public LuaException(string message) : base(message) { }
     }
 
-    public class LuaState : IDisposable
+    public class LuaState
     {
         const string Bootstrap = @"
 local marker = {}
@@ -94,10 +94,6 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
             Lua thread = Lua.FromIntPtr(L);
             thread.Encoding = System.Text.Encoding.UTF8;
             return thread;
-        }
-
-        public void Start()
-        {
         }
 
         /// <summary>Opens (or makes) a table in the current one; null opens the global table.</summary>
@@ -305,12 +301,6 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
         {
             int id = Marshal.ReadInt32(block);
             return id > 0 && id <= objects.Count ? objects[id - 1] : null;
-        }
-
-        public void Dispose()
-        {
-            states.Remove(lua.Handle);
-            lua.Dispose();
         }
     }
 }

@@ -41,7 +41,6 @@ namespace LuaInterface
     {
         public static int lua_gettop(IntPtr L) { return LuaState.LuaOf(L).GetTop(); }
         public static LuaTypes lua_type(IntPtr L, int index) { return (LuaTypes)(int)LuaState.LuaOf(L).Type(index); }
-        public static void lua_pushnil(IntPtr L) { LuaState.LuaOf(L).PushNil(); }
         public static void lua_pushboolean(IntPtr L, bool value) { LuaState.LuaOf(L).PushBoolean(value); }
         /// <summary>tolua's Lua has one number type; a whole number goes as a 5.4 integer so that it
         /// prints and concatenates as it would there.</summary>
@@ -277,7 +276,6 @@ namespace LuaInterface
 
         public static bool CheckTypes<T1>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1)); }
         public static bool CheckTypes<T1, T2>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1), typeof(T2)); }
-        public static bool CheckTypes<T1, T2, T3>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1), typeof(T2), typeof(T3)); }
         public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int index) { return CheckTypes(L, index, typeof(T1), typeof(T2), typeof(T3), typeof(T4)); }
 
         /// <summary>Whether count values from index on can be read as t.</summary>
