@@ -29,11 +29,9 @@ namespace XLMahJong.Game
         List<XueLiuMJValue> mHuaPais = new List<XueLiuMJValue>();
         List<byte> mHuanSelected = new List<byte>();
         List<byte> mHuanRow = new List<byte>();
-        byte mHuanDirection;
         List<byte> mWaitTing = new List<byte>();
         List<byte[]> mTing = new List<byte[]>();
         List<byte> mHuPais = new List<byte>();
-        int mHuScore;
         List<byte> mMingPai = new List<byte>();
         byte mOutCard;
         MahJongMode mMode = MahJongMode.Normal;
@@ -539,7 +537,6 @@ namespace XLMahJong.Game
         /// </summary>
         public void SetUserHuanDirection(byte direction)
         {
-            mHuanDirection = direction;
             List<XueLiuMahJong> row = Tiles("Huan");
             if (row.Count > 0)
             {
@@ -794,13 +791,11 @@ namespace XLMahJong.Game
         public void ResetHuPaiList()
         {
             mHuPais.Clear();
-            mHuScore = 0;
             ShowRow("HuPais", mHuPais);
         }
 
         public void SetUersHuPaiScore(int score)
         {
-            mHuScore = score;
             Transform row = Row("HuPais", 300f);
             UILabel label = row.GetComponent<UILabel>() ?? row.gameObject.AddComponent<UILabel>();
             label.text = score.ToString();
