@@ -198,7 +198,7 @@ public class qualaRix_Data_DataBaseWrap
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			qualaRix.Data.DataBase obj = (qualaRix.Data.DataBase)LuaInterface.ToLua.CheckObject(L, 1, typeof(qualaRix.Data.DataBase));
-			long arg0 = (long)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			long arg0 = LuaInterface.LuaDLL.tolua_checkint64(L, 2);
 			obj.WriteLong(arg0);
 			return 0;
 		}
@@ -283,7 +283,7 @@ public class qualaRix_Data_DataBaseWrap
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			qualaRix.Data.DataBase obj = (qualaRix.Data.DataBase)LuaInterface.ToLua.CheckObject(L, 1, typeof(qualaRix.Data.DataBase));
-			ulong arg0 = (ulong)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			ulong arg0 = LuaInterface.LuaDLL.tolua_checkuint64(L, 2);
 			obj.WriteULong(arg0);
 			return 0;
 		}

@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.CompilerServices;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
@@ -67,5 +69,56 @@ public class StartTests
         Assert.Contains("invalid arguments to method: InvokeManager.CancelInvokeMethod", (string)Main.lua["overload"]);
         Assert.Contains("no overload for method takes '1' arguments", (string)Main.lua["count"]);
         qualaRix.Net.ClientNetWork.reciveTimesout = 15;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WeakReference Held(string name)
+    {
+        return new WeakReference(Main.lua[name]);
+    }
+
+    [Fact]
+    public void LuaCallsSurviveADotNetCollectAndAnObjectLuaDroppedIsReleased()
+    {
+        GameObject main = Game.Start(@"function Make() kept = qualaRix.Data.DataBase.New() kept:WriteInt(1) return kept.len end");
+        Game.Lua("_G", "Make");
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        Assert.Equal(4.0, Game.Lua("_G", "Make")[0]);
+        WeakReference dropped = Held("kept");
+        Main.lua.DoString("kept = nil collectgarbage('collect')");
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        Assert.False(dropped.IsAlive);
+        // Pushed again after Lua let it go, an object gets a new userdata that works.
+        InvokeManager a = InvokeManager.Get(main);
+        Main.lua["a"] = a;
+        Main.lua.DoString("a = nil collectgarbage('collect')");
+        Main.lua["a"] = a;
+        Main.lua.DoString("same = a == InvokeManager.Get(gameObject) text = tostring(a)");
+        Assert.Equal(true, Main.lua["same"]);
+        Assert.Equal("Main (InvokeManager)", Main.lua["text"]);
+    }
+
+    [Fact]
+    public void ClassTablesCompareAsTablesAndObjectParametersTakeAnyLuaValue()
+    {
+        Game.Start(@"function Main()
+            local db = qualaRix.Data.DataBase.New()
+            sameClass = getmetatable(db) == qualaRix.Data.DataBase
+            otherClass = qualaRix.Net.ClientNetWork == qualaRix.Data.DataBase
+            db:WriteByte('200')
+            db:WriteLong(math.maxinteger - 2)
+            db:WriteULong(-1)
+            local rd = qualaRix.Data.DataBase.New(db.data, 0, db.len)
+            byte, long, ulong = rd:ReadByte(), rd:ReadLong(), rd:ReadULong()
+            longType = math.type(long)
+        end");
+        Assert.Equal(true, Main.lua["sameClass"]);
+        Assert.Equal(false, Main.lua["otherClass"]);
+        Assert.Equal(200.0, Main.lua["byte"]);
+        Main.lua.DoString("longOk = long == math.maxinteger - 2 and ulong == -1");
+        Assert.Equal(true, Main.lua["longOk"]);
+        Assert.Equal("integer", Main.lua["longType"]);
     }
 }

@@ -256,17 +256,6 @@ namespace UnityEngine
             set { gameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
-
-        public bool CompareTag(string value)
-        {
-            return gameObject.CompareTag(value);
-        }
-
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();

@@ -88,14 +88,6 @@ namespace LuaInterface
                 lua.Pop(2);
                 return o;
             }
-            set
-            {
-                Lua lua = luaState.lua;
-                Push(lua.Handle);
-                ToLua.Push(lua.Handle, value);
-                lua.SetField(-2, key);
-                lua.Pop(1);
-            }
         }
 
         public object this[int key]

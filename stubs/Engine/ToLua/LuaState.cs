@@ -19,9 +19,10 @@ namespace LuaInterface
     {
         const string Bootstrap = @"
 local marker = {}
-local pack, unpack, rawget, rawequal, error, tostring = table.pack, table.unpack, rawget, rawequal, error, tostring
-local function wrap(f)
+local pack, unpack, rawget, rawequal, error, tostring, type = table.pack, table.unpack, rawget, rawequal, error, tostring, type
+local function wrap(f, eq)
   return function(...)
+    if eq and type(...) == 'table' then return false end
     local r = pack(f(...))
     if rawequal(r[1], marker) then error(r[2], 2) end
     return unpack(r, 1, r.n)
@@ -51,14 +52,19 @@ local function newclass(cls)
   end
   return setmetatable(cls, cls)
 end
-return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
+return marker, wrap, newclass, setmetatable({}, { __mode = 'v' }), {}";
 
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
 
         internal readonly Lua lua;
-        internal readonly int markerRef, wrapRef, newClassRef, uboxRef;
-        readonly List<LuaCSFunction> keepAlive = new List<LuaCSFunction>();
-        readonly List<object> objects = new List<object>();
+        // The collector of a userdata lets go of its C# object; a class table, or the plain metatable of an
+        // object of no registered type, holds it as __gc.
+        static readonly KeraLua.LuaFunction collect = Collect;
+
+        internal readonly int markerRef, wrapRef, newClassRef, uboxRef, plainRef;
+        readonly List<KeraLua.LuaFunction> keepAlive = new List<KeraLua.LuaFunction>();
+        readonly Dictionary<int, object> objects = new Dictionary<int, object>();
+        int lastId;
         readonly Dictionary<object, int> ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
         readonly Dictionary<Type, int> classRefs = new Dictionary<Type, int>();
         readonly Dictionary<Type, List<int>> waitingForBase = new Dictionary<Type, List<int>>();
@@ -69,15 +75,12 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
             lua.Encoding = System.Text.Encoding.UTF8;
             states[lua.Handle] = this;
             if (lua.DoString(Bootstrap)) throw new LuaException(lua.ToString(-1, false));
+            SetCollector();
+            plainRef = lua.Ref(LuaRegistry.Index);
             uboxRef = lua.Ref(LuaRegistry.Index);
             newClassRef = lua.Ref(LuaRegistry.Index);
             wrapRef = lua.Ref(LuaRegistry.Index);
             markerRef = lua.Ref(LuaRegistry.Index);
-        }
-
-        public IntPtr L
-        {
-            get { return lua.Handle; }
         }
 
         internal static LuaState Get(IntPtr L)
@@ -123,6 +126,7 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
             lua.RawGetInteger(LuaRegistry.Index, newClassRef);
             lua.NewTable();
             lua.PCall(1, 1, 0);
+            SetCollector();
             lua.PushCopy(-1);
             int reference = lua.Ref(LuaRegistry.Index);
             classRefs[t] = reference;
@@ -165,7 +169,7 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
         public void RegFunction(string name, LuaCSFunction func)
         {
             lua.PushString(name);
-            PushWrapped(func);
+            PushWrapped(func, name == "__eq");
             lua.RawSet(-3);
         }
 
@@ -187,12 +191,32 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
             }
         }
 
-        void PushWrapped(LuaCSFunction func)
+        /// <summary>__eq of two class tables (no objects) answers false without calling the C# side.</summary>
+        void PushWrapped(LuaCSFunction func, bool eq = false)
         {
-            keepAlive.Add(func);
+            KeraLua.LuaFunction native = new KeraLua.LuaFunction(func);
+            keepAlive.Add(native);
             lua.RawGetInteger(LuaRegistry.Index, wrapRef);
-            lua.PushCFunction(new KeraLua.LuaFunction(func));
-            lua.PCall(1, 1, 0);
+            lua.PushCFunction(native);
+            lua.PushBoolean(eq);
+            lua.PCall(2, 1, 0);
+        }
+
+        void SetCollector()
+        {
+            lua.PushString("__gc");
+            lua.PushCFunction(collect);
+            lua.RawSet(-3);
+        }
+
+        static int Collect(IntPtr L)
+        {
+            LuaState state = Get(L);
+            int id = Marshal.ReadInt32(LuaOf(L).ToUserData(1));
+            object o;
+            int current;
+            if (state.objects.Remove(id, out o) && state.ids.TryGetValue(o, out current) && current == id) state.ids.Remove(o);
+            return 0;
         }
 
         public void DoFile(string fileName)
@@ -267,31 +291,31 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
         {
             Lua l = LuaOf(L);
             int id;
-            if (!ids.TryGetValue(o, out id))
-            {
-                id = objects.Count + 1;
-                objects.Add(o);
-                ids[o] = id;
-            }
             l.RawGetInteger(LuaRegistry.Index, uboxRef);
-            if (l.RawGetInteger(-1, id) == LuaType.UserData)
+            if (ids.TryGetValue(o, out id))
             {
-                l.Remove(-2);
-                return;
+                if (l.RawGetInteger(-1, id) == LuaType.UserData)
+                {
+                    l.Remove(-2);
+                    return;
+                }
+                l.Pop(1);
             }
-            l.Pop(1);
+            // A new userdata takes a new id: the one Lua dropped may still wait for its collector.
+            id = ++lastId;
+            objects[id] = o;
+            ids[o] = id;
             IntPtr block = l.NewUserData(sizeof(int));
             Marshal.WriteInt32(block, id);
+            int reference, metatable = plainRef;
             for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                int reference;
                 if (classRefs.TryGetValue(t, out reference))
                 {
-                    l.RawGetInteger(LuaRegistry.Index, reference);
-                    l.SetMetaTable(-2);
+                    metatable = reference;
                     break;
                 }
-            }
+            l.RawGetInteger(LuaRegistry.Index, metatable);
+            l.SetMetaTable(-2);
             l.PushCopy(-1);
             l.RawSetInteger(-3, id);
             l.Remove(-2);
@@ -299,8 +323,9 @@ return marker, wrap, newclass, setmetatable({}, { __mode = 'v' })";
 
         internal object GetObject(IntPtr block)
         {
-            int id = Marshal.ReadInt32(block);
-            return id > 0 && id <= objects.Count ? objects[id - 1] : null;
+            object o;
+            objects.TryGetValue(Marshal.ReadInt32(block), out o);
+            return o;
         }
     }
 }

@@ -60,6 +60,21 @@ namespace LuaInterface
             return lua.ToNumber(index);
         }
 
+        /// <summary>Lua 5.4 integers carry all 64 bits; a float is cut to a whole number.</summary>
+        public static long tolua_checkint64(IntPtr L, int index)
+        {
+            Lua lua = LuaState.LuaOf(L);
+            if (lua.IsInteger(index)) return lua.ToInteger(index);
+            return (long)luaL_checknumber(L, index);
+        }
+
+        public static ulong tolua_checkuint64(IntPtr L, int index)
+        {
+            Lua lua = LuaState.LuaOf(L);
+            if (lua.IsInteger(index)) return unchecked((ulong)lua.ToInteger(index));
+            return (ulong)luaL_checknumber(L, index);
+        }
+
         public static bool luaL_checkboolean(IntPtr L, int index)
         {
             Lua lua = LuaState.LuaOf(L);
@@ -188,6 +203,8 @@ namespace LuaInterface
             else if (o is bool) lua.PushBoolean((bool)o);
             else if (o is byte[]) lua.PushBuffer((byte[])o);
             else if (o is Enum) lua.PushInteger(Convert.ToInt64(o));
+            else if (o is long) lua.PushInteger((long)o);
+            else if (o is ulong) lua.PushInteger(unchecked((long)(ulong)o));
             else if (o is IConvertible && o.GetType().IsPrimitive) LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
             else if (o is LuaBaseRef) ((LuaBaseRef)o).Push(L);
             else if (o is UnityEngine.Vector3)
@@ -289,6 +306,7 @@ namespace LuaInterface
         static bool CheckType(IntPtr L, int index, Type t)
         {
             LuaType lt = LuaState.LuaOf(L).Type(index);
+            if (t == typeof(object)) return true;
             if (t == typeof(string)) return lt == LuaType.String || lt == LuaType.Nil;
             if (t == typeof(bool)) return lt == LuaType.Boolean;
             if (t.IsPrimitive) return lt == LuaType.Number;
