@@ -39,6 +39,15 @@ public class HZHandTests
         return string.Join(",", Column(i).Select(item => item.transform.Find("value").GetComponent<UISprite>().spriteName));
     }
 
+    /// <summary>The hand columns as shown: # a face-down tile, * the flag.</summary>
+    static string Shown()
+    {
+        EngineLoop.Frame(0.02f);
+        return string.Join("|", Enumerable.Range(0, 8).Select(i => string.Join(",", Column(i).Select(item =>
+            (item.transform.Find("value").gameObject.activeSelf ? item.transform.Find("value").GetComponent<UISprite>().spriteName : "#")
+            + (item.transform.Find("flag").gameObject.activeSelf ? "*" : "")))));
+    }
+
     static void Drop(HuaPaiDragDropItem item, GameObject surface)
     {
         item.gameObject.SendMessage("OnDragStart");
@@ -145,5 +154,51 @@ public class HZHandTests
         LuaInterface.LuaTable last = (LuaInterface.LuaTable)Main.lua["last"];
         Assert.Equal(720.0, last["x"]);
         Assert.Equal(120.0, last["y"]);
+    }
+
+    [Fact]
+    public void OnlyTheTileOfTheCurrentPickIsFlagged()
+    {
+        StartSeat();
+        Main.lua.DoString("seat:AddHandleValue(3) seat:AddHandleValue(6) seat:RemoveHandleValue(6)");
+        Assert.Equal("1|3,3|5|9,9,9|3|||", Shown());
+        Main.lua.DoString("seat:AddHandleValue(2) seat:SortHandleValues(true)");
+        Assert.Equal("1|2*|3,3,3|5|9,9,9|||", Shown());
+        seat.InsertItem(Column(1)[0], Column(3)[0]);
+        Assert.Equal("1||3,3,3|2*,5|9,9,9|||", Shown());
+        Drop(Column(3)[0], new GameObject("table"));
+        Assert.Equal("1||3,3,3|5|9,9,9|||", Shown());
+        Main.lua.DoString("seat:AddHandleValue(7) seat:SetValues(string.char(4, 8, 8))");
+        Assert.Equal("4|8,8||||||", Shown());
+    }
+
+    [Fact]
+    public void APlayedTileLeavesTheColumnItWasDraggedOutOfOrElseOneThatHoldsIt()
+    {
+        StartSeat();
+        Main.lua.DoString("seat:OutCard(3)");
+        Assert.Equal("1|3|5|9,9,9||||", Shown());
+        Drop(Column(3)[0], Column(0)[0].gameObject);
+        Drop(Column(3)[1], new GameObject("table"));
+        Assert.Equal("1,9|3|5|9||||", Shown());
+        // Lua answers a later frame: the tile leaves the column it was dragged out of.
+        Main.lua.DoString("function GameManager.PutCard(v) end");
+        Drop(Column(3)[0], new GameObject("table"));
+        Main.lua.DoString("seat:OutCard(9)");
+        Assert.Equal("1,9|3|5|||||", Shown());
+        Main.lua.DoString("seat:OutCard(5) seat:RefreshHandleCards()");
+        Assert.Equal("1,9|3||||||", Shown());
+        Drop(Column(0)[1], new GameObject("table"));
+        Assert.Equal("1,9|3||||||", Shown());
+        Assert.Equal(3, seat.count);
+    }
+
+    [Fact]
+    public void AnotherSeatsHandIsLaidOutInColumnsFaceDown()
+    {
+        StartSeat();
+        Main.lua.DoString("seat:SetHandleCount(13)");
+        Assert.Equal("#|#|#|#|#|#|#|#,#,#,#,#,#", Shown());
+        Assert.All(Enumerable.Range(0, 8), i => Assert.False(seat.mHandList[i].isfull));
     }
 }

@@ -27,8 +27,11 @@ namespace HZMahJong.Game
         List<byte> mHand = new List<byte>();
         List<byte>[] mColumns;
         byte mPick;
+        int mPickColumn;
         byte mOutCard;
         byte mOutPending;
+        int mOutColumn = -1;
+        int mDropColumn = -1;
         Vector3 mDropEndPos;
         MahJongMode mMode = MahJongMode.Normal;
         bool mEnable = true;
@@ -73,6 +76,15 @@ namespace HZMahJong.Game
                 mColumns[i] = new List<byte>();
             }
             mTable = transform;
+        }
+
+        /// <summary>
+        /// A tile played during a drop is reported by the drop in the same frame; one played
+        /// earlier (by the server) is not waiting for a column.
+        /// </summary>
+        void Update()
+        {
+            mOutPending = 0;
         }
 
         public void OnInit(Transform table)
@@ -123,17 +135,9 @@ namespace HZMahJong.Game
         {
             mHand.Add(value);
             mPick = value;
-            int column = FreeColumn();
-            mColumns[column].Add(value);
-            ShowColumn(column);
-            foreach (HuaPaiDragDropItem item in mHandList[column].GetContainerChilds())
-            {
-                if (item.data.value == value)
-                {
-                    SetFlag(item, true);
-                    break;
-                }
-            }
+            mPickColumn = FreeColumn();
+            mColumns[mPickColumn].Add(value);
+            ShowColumn(mPickColumn);
         }
 
         /// <summary>
@@ -142,13 +146,7 @@ namespace HZMahJong.Game
         public void QingZhaPickInsert(bool sort)
         {
             mPick = 0;
-            foreach (HuaPaiContainer column in mHandList)
-            {
-                foreach (HuaPaiDragDropItem item in column.GetContainerChilds())
-                {
-                    SetFlag(item, false);
-                }
-            }
+            ShowPick();
             if (sort)
             {
                 SetHandContainers();
@@ -167,14 +165,7 @@ namespace HZMahJong.Game
                 {
                     mPick = 0;
                 }
-                for (int i = 0; i < PoolIndex; i++)
-                {
-                    if (mColumns[i].Remove(value))
-                    {
-                        ShowColumn(i);
-                        break;
-                    }
-                }
+                TakeFromColumns(value, -1);
             }
         }
 
@@ -207,7 +198,8 @@ namespace HZMahJong.Game
             List<byte> sorted = sorthands.SortHandPais(mHand);
             for (int k = 0; k < sorted.Count; k++)
             {
-                if (columns.Count == 0 || (sorted[k] != sorted[k - 1] && columns.Count < PoolIndex))
+                // Unknown tiles (0) of another seat stand one a column, as different values do.
+                if (columns.Count == 0 || ((sorted[k] != sorted[k - 1] || sorted[k] == 0) && columns.Count < PoolIndex))
                 {
                     columns.Add(new List<MJValue>());
                 }
@@ -393,8 +385,9 @@ namespace HZMahJong.Game
 
         #region 出牌
         /// <summary>
-        /// Plays a tile: it leaves the hand and is shown as the played tile. Its column closes up
-        /// when the drop reports the column (GetCurrentOutPaiPos), or on RefreshHandleCards.
+        /// Plays a tile: it leaves the hand and its column at once (the column a drop reported
+        /// before, when it holds the value) and is shown as the played tile. Played during a drop,
+        /// GetCurrentOutPaiPos then reports the column it was dragged out of.
         /// </summary>
         public void OutCard(byte value)
         {
@@ -403,6 +396,8 @@ namespace HZMahJong.Game
             {
                 mPick = 0;
             }
+            mOutColumn = TakeFromColumns(value, mDropColumn);
+            mDropColumn = -1;
             mOutPending = value;
             SetOutCard(value);
         }
@@ -441,16 +436,24 @@ namespace HZMahJong.Game
         }
 
         /// <summary>
-        /// The column a tile was dragged out of to be played: the played tile leaves it and it
-        /// closes up; the played tile is shown where it was dropped.
+        /// The column a tile was dragged out of to be played. When Lua played it during the drop,
+        /// the tile leaves that column (not another that held the same value) and is shown where
+        /// it was dropped; else the column waits for Lua's OutCard.
         /// </summary>
         public void GetCurrentOutPaiPos(byte index)
         {
-            if (mOutPending != 0 && index < mColumns.Length && mColumns[index].Remove(mOutPending))
+            if (mOutPending == 0)
             {
-                ShowColumn(index);
-                mOutView.transform.position = mDropEndPos;
+                mDropColumn = index;
+                return;
             }
+            if (mOutColumn >= 0 && index != mOutColumn && mColumns[index].Remove(mOutPending))
+            {
+                mColumns[mOutColumn].Add(mOutPending);
+                ShowColumn(mOutColumn);
+                ShowColumn(index);
+            }
+            mOutView.transform.position = mDropEndPos;
             mOutPending = 0;
         }
         #endregion
@@ -638,6 +641,48 @@ namespace HZMahJong.Game
             return 0;
         }
 
+        /// <summary>
+        /// Takes one value out of the hand columns, out of column first when it holds one; returns
+        /// the column (-1: none held it).
+        /// </summary>
+        int TakeFromColumns(byte value, int first)
+        {
+            for (int i = -1; i < PoolIndex; i++)
+            {
+                int column = i < 0 ? first : i;
+                if (column >= 0 && mColumns[column].Remove(value))
+                {
+                    ShowColumn(column);
+                    return column;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Flags one tile of the pick, in the column it was added to while that column holds it;
+        /// none without a pick.
+        /// </summary>
+        void ShowPick()
+        {
+            HuaPaiDragDropItem pick = null;
+            for (int i = 0; i < mHandList.Length; i++)
+            {
+                foreach (HuaPaiDragDropItem item in mHandList[i].GetContainerChilds())
+                {
+                    SetFlag(item, false);
+                    if (mPick != 0 && i < PoolIndex && item.data.value == mPick && (pick == null || (i == mPickColumn && pick.container.index != i)))
+                    {
+                        pick = item;
+                    }
+                }
+            }
+            if (pick != null)
+            {
+                SetFlag(pick, true);
+            }
+        }
+
         List<MJValue> ToMJValues(byte index)
         {
             return mColumns[index].ConvertAll(v => new MJValue(v, index));
@@ -662,7 +707,6 @@ namespace HZMahJong.Game
                 HuaPaiDragDropItem item = ((GameObject)Instantiate(prefab)).GetComponent<HuaPaiDragDropItem>();
                 column.Add(item);
                 item.SetContainer(column);
-                SetFlag(item, false);
             }
             List<MJValue> values = new List<MJValue>();
             foreach (byte value in sorthands.SortHandPais(mColumns[index]))
@@ -673,8 +717,11 @@ namespace HZMahJong.Game
             foreach (HuaPaiDragDropItem item in items)
             {
                 SetItemEnable(item, mEnable);
+                // An unknown tile (0) lies face down.
+                item.transform.Find("value").gameObject.SetActive(item.data.value != 0);
             }
             column.RefreshView(mMode == MahJongMode.MingPai);
+            ShowPick();
         }
 
         static void SetFlag(HuaPaiDragDropItem item, bool isOn)
