@@ -113,10 +113,12 @@ public class XLHandTests
         Assert.Equal("20 2", Row("HuPais"));
         Assert.Equal("1 1 5 18 19 20 41", Row("Hand"));
         Assert.Equal(80.0, ((LuaInterface.LuaTable)Main.lua["zimo"])["x"]);
-        Assert.Equal(300.0, ((LuaInterface.LuaTable)Main.lua["pos"])["y"]);
+        // Above the pool's three lines (200 to 400).
+        Assert.Equal(500.0, ((LuaInterface.LuaTable)Main.lua["pos"])["y"]);
         Assert.Equal("8", main.transform.Find("HuPais").GetComponent<UILabel>().text);
         Run("h:ResetHuPaiList()");
         Assert.Equal("", Row("HuPais"));
+        Assert.Equal("", main.transform.Find("HuPais").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -140,8 +142,54 @@ public class XLHandTests
             other:SetHandleCount(4)
         end");
         Assert.Equal("- - - -", Row("Hand"));
+        Run("other:AddHandleValue(0)");
+        Assert.Equal(340f, main.transform.Find("Hand").Cast<Transform>().Last().localPosition.x);
+        Run("other:RemoveHandleValue(0)");
+        Assert.Equal(240f, main.transform.Find("Hand").Cast<Transform>().Last().localPosition.x);
         Run("other:SetMingPaiByLuatable({ 9, 3, 3, 24 }) other:DisplayMingPai()");
         Assert.Equal("3 3 9 24", Row("Hand"));
         Assert.Equal(-60f, main.transform.Find("Hand").localPosition.y);
+    }
+
+    [Fact]
+    public void TheExchangeTakesTheDrawnTileAlongAndEndsTheSelection()
+    {
+        StartSeat();
+        Run("h:AddHandleValue(3) h:HuanPaiSelect(1, 3, 5) h:RemoveSelectedHuanPai() n = h.count");
+        Assert.Equal("1 18 19 20 41", Row("Hand"));
+        Assert.Equal(5.0, Main.lua["n"]);
+        Run("h:HuanPaiSelect(18)");
+        Assert.Equal("1 18^ 19 20 41", Row("Hand"));
+        Run("h:ResetDiference()");
+        Assert.Equal("1 18 19 20 41", Row("Hand"));
+    }
+
+    [Fact]
+    public void WaitingTilesShowHowManyAreLeftAndLoseOnlyTheirOwnFlags()
+    {
+        StartSeat();
+        Run("h:AddToTingPais(7, 3, 2, 1) h:NewAddTingPais(9, 2) h:SubTingValuesOnHu(7)");
+        Assert.Equal(new[] { "2", "2" }, main.transform.Find("Ting").Cast<Transform>().Select(t => t.Find("left").GetComponent<UILabel>().text));
+        Run("h:XuWanTingPais('')");
+        Assert.Equal("", Row("Ting"));
+        Run("h:AddSafeList(1, nil) h:AddSafeValue() h:SetWaitTingPais(19)");
+        Run("h:AddSafeValue() h:ClearWaitTingPais()");
+        Assert.Equal("1* 1* 5 18 19 20 41", Row("Hand"));
+    }
+
+    [Fact]
+    public void FlowersMeldArrowsAndAResetShowWhatTheCallsSay()
+    {
+        StartSeat();
+        Run("h:SetOutHua(string.char(72, 70), 1, false)");
+        Assert.Equal("", Row("HuaPais"));
+        Run("h:AddToHuaPais(71, 1, true)");
+        Assert.Equal("70 72 71", Row("HuaPais"));
+        Run("h:SetPeng(4, 1) h:SetPeng(6, 2) h:SetGang(20, 3)");
+        Transform[] groups = main.transform.Cast<Transform>().Where(t => t.name.StartsWith("XueLiuMahJongGroup")).ToArray();
+        Assert.Equal(new[] { 0.7071f, -0.7071f, 0f }, groups.Select(g => (float)System.Math.Round(g.Find("mj0/dir").localRotation.z, 4)));
+        Run("h:SetMode(1) h:SetUersHuPaiScore(6) h:Reset()");
+        Assert.Equal(0f, main.transform.Find("Hand").localPosition.y);
+        Assert.Equal("", main.transform.Find("HuPais").GetComponent<UILabel>().text);
     }
 }

@@ -19,6 +19,8 @@ namespace XLMahJong.Game
         public static int cardTotal;
 
         const float Space = 80f;
+        // Another seat's drawn tile: face down (0), yet apart as a drawn tile is.
+        const byte HiddenPick = 255;
 
         Transform mRoot;
         List<byte> mHand = new List<byte>();
@@ -77,7 +79,7 @@ namespace XLMahJong.Game
             mMingPai.Clear();
             mPick = 0;
             mOutCard = 0;
-            mMode = MahJongMode.Normal;
+            SetMode((int)MahJongMode.Normal);
             mEnable = true;
             mSafeOnly = false;
             ResetDiference();
@@ -95,6 +97,7 @@ namespace XLMahJong.Game
             ClearWaitTingPais();
             ClearTingPai();
             ResetHuPaiList();
+            ShowHand();
         }
 
         public void SetValues(byte[] values)
@@ -121,7 +124,7 @@ namespace XLMahJong.Game
         public void AddHandleValue(byte value)
         {
             mHand.Add(value);
-            mPick = value;
+            mPick = value == 0 ? HiddenPick : value;
             ShowHand();
         }
 
@@ -129,7 +132,7 @@ namespace XLMahJong.Game
         {
             foreach (byte value in values)
             {
-                if (mHand.Remove(value) && value == mPick)
+                if (mHand.Remove(value) && (value == mPick || mPick == HiddenPick))
                 {
                     mPick = 0;
                 }
@@ -329,6 +332,7 @@ namespace XLMahJong.Game
             {
                 list.Add(new XueLiuMJValue(value, position));
             }
+            mHuaPais = list;
             HuaPaiListSort(list, position, true, show);
         }
         #endregion
@@ -415,6 +419,8 @@ namespace XLMahJong.Game
                         Show(group.mjs[j], values[k], !group.isAn);
                         group.values.Add(values[k++]);
                         group.mjs[j].dirFlag.gameObject.SetActive(j == 0 && dir != GroupDirection.None);
+                        // Turned to the side the meld came from: top 0, left 90, right -90 degrees.
+                        group.mjs[j].dirFlag.localRotation = Quaternion.Euler(new Vector3(0f, 0f, dir == GroupDirection.ToLeft ? 90f : dir == GroupDirection.ToRight ? -90f : 0f));
                     }
                     else
                     {
@@ -505,12 +511,9 @@ namespace XLMahJong.Game
         /// </summary>
         public void RemoveSelectedHuanPai()
         {
-            foreach (byte value in mHuanSelected)
-            {
-                mHand.Remove(value);
-            }
             mHuanRow = new List<byte>(mHuanSelected);
-            ShowHand();
+            mHuanSelected.Clear();
+            RemoveHandleValue(mHuanRow.ToArray());
             ShowRow("Huan", mHuanRow, false);
         }
 
@@ -672,15 +675,27 @@ namespace XLMahJong.Game
             }
         }
 
+        /// <summary>
+        /// Takes the flags off the waiting tiles of the hand; other flags stay.
+        /// </summary>
         public void ResetWaitTingFlag()
         {
-            HideHuanFlag();
+            foreach (XueLiuMahJong mj in Tiles("Hand"))
+            {
+                if (mWaitTing.Contains(mj.value))
+                {
+                    SetFlag(mj, false);
+                }
+            }
         }
 
+        /// <summary>
+        /// No played tile leaves the hand waiting any more: the waiting tiles lose their flags.
+        /// </summary>
         public void ClearWaitTingPais()
         {
-            mWaitTing.Clear();
             ResetWaitTingFlag();
+            mWaitTing.Clear();
         }
 
         /// <summary>
@@ -711,7 +726,7 @@ namespace XLMahJong.Game
         /// </summary>
         public void XuWanTingPais(byte[] values)
         {
-            ClearTingPaiValues();
+            ClearTingPai();
             foreach (byte value in values)
             {
                 NewAddTingPais(value, 0);
@@ -730,11 +745,21 @@ namespace XLMahJong.Game
                     t[1]--;
                 }
             }
+            NewRefreshTingPais();
         }
 
+        /// <summary>
+        /// Shows the waiting tiles, each with how many are left.
+        /// </summary>
         public void NewRefreshTingPais()
         {
-            ShowRow("Ting", mTing.ConvertAll(t => t[0]));
+            List<XueLiuMahJong> row = ShowRow("Ting", mTing.ConvertAll(t => t[0]));
+            for (int i = 0; i < row.Count; i++)
+            {
+                Transform left = row[i].transform.Find("left");
+                left.gameObject.SetActive(true);
+                left.GetComponent<UILabel>().text = mTing[i][1].ToString();
+            }
         }
 
         public void ClearTingPaiValues()
@@ -760,7 +785,7 @@ namespace XLMahJong.Game
 
         public void PressTingObj(bool isShow)
         {
-            Row("Ting", 500f).gameObject.SetActive(isShow);
+            Row("Ting", rowY["Ting"]).gameObject.SetActive(isShow);
         }
 
         public void HideWaitTingObj()
@@ -792,11 +817,16 @@ namespace XLMahJong.Game
         {
             mHuPais.Clear();
             ShowRow("HuPais", mHuPais);
+            UILabel score = Row("HuPais", rowY["HuPais"]).GetComponent<UILabel>();
+            if (score != null)
+            {
+                score.text = "";
+            }
         }
 
         public void SetUersHuPaiScore(int score)
         {
-            Transform row = Row("HuPais", 300f);
+            Transform row = Row("HuPais", rowY["HuPais"]);
             UILabel label = row.GetComponent<UILabel>() ?? row.gameObject.AddComponent<UILabel>();
             label.text = score.ToString();
         }
@@ -984,7 +1014,8 @@ namespace XLMahJong.Game
 
         static readonly Dictionary<string, float> rowY = new Dictionary<string, float>
         {
-            { "Hand", 0f }, { "Huan", 100f }, { "Pool", 200f }, { "HuPais", 300f }, { "OutCard", 400f }, { "Ting", 500f }, { "HuaPais", -250f },
+            // The pool takes three lines, 200 to 400; the rows above it start at 500.
+            { "Hand", 0f }, { "Huan", 100f }, { "Pool", 200f }, { "HuPais", 500f }, { "OutCard", 600f }, { "Ting", 700f }, { "HuaPais", -250f },
         };
 
         /// <summary>
@@ -1022,14 +1053,15 @@ namespace XLMahJong.Game
         void ShowHand()
         {
             List<byte> shown = new List<byte>(mHand);
+            byte pick = mPick == HiddenPick ? (byte)0 : mPick;
             if (mPick != 0)
             {
-                shown.Remove(mPick);
+                shown.Remove(pick);
             }
             shown.Sort();
             if (mPick != 0)
             {
-                shown.Add(mPick);
+                shown.Add(pick);
             }
             List<XueLiuMahJong> row = ShowRow("Hand", shown);
             List<byte> raised = new List<byte>(mHuanSelected);
