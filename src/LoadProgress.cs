@@ -139,7 +139,8 @@ public class LoadProgress {
             mProgressMsg.text = msg;
         }
         if (mProgresslbl) {
-            mProgresslbl.text = Util.Float (progress) * 100 + "%";
+            // Seven digits, as Unity's runtime prints a float: 0.15 shows as 15%.
+            mProgresslbl.text = (Util.Float (progress) * 100).ToString ("G7") + "%";
         }
     }
 

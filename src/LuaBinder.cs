@@ -11,6 +11,11 @@ public static class LuaBinder
         L.BeginModule(null);
         InvokeManagerWrap.Register(L);
         LoadProgressWrap.Register(L);
+        AlertWrap.Register(L);
+        URLLoadManagerWrap.Register(L);
+        L.BeginModule("UnityEngine");
+        UnityEngine_WWWWrap.Register(L);
+        L.EndModule();
         L.BeginModule("HZMahJong");
         L.BeginModule("Game");
         HZMahJong_Game_MahJongWrap.Register(L);

@@ -133,9 +133,11 @@ public class ServicesTests
         Assert.Equal(1f, sound.volume);
         Main.lua.DoString("soundMgr:Pause(0)");
         Assert.True(!music.isPlaying && sound.isPlaying);
-        Main.lua.DoString("soundMgr:Begin() soundMgr:SetMusicState(false) soundMgr:SetSoundState(false) soundMgr:PlaySound('bgm')");
+        Main.lua.DoString("soundMgr:Begin()");
+        Assert.True(music.isPlaying && sound.isPlaying);
+        Main.lua.DoString("soundMgr:SetMusicState(false) soundMgr:SetSoundState(false) soundMgr:PlaySound('bgm')");
         Assert.False(music.isPlaying || sound.isPlaying);
-        Main.lua.DoString("soundMgr:SetMusicState(true) soundMgr:SetVolumes(0.2, 0.3) soundMgr:Pause()");
+        Main.lua.DoString("soundMgr:SetMusicState(true) soundMgr:SetVolumes(0.2, 0.3) soundMgr:Pause(0) soundMgr:Pause()");
         Assert.True(!music.isPlaying && music.isPaused && music.volume == 0.2f);
         Main.lua.DoString("soundMgr:Begin()");
         Assert.True(music.isPlaying);

@@ -61,6 +61,33 @@ public class UiTests
     }
 
     [Fact]
+    public void ADialogSlidesOutFromTheFrameAfterItsSlideInEnds()
+    {
+        Game.Start("");
+        GameObject first = Dialog.Instance.Show("one");
+        Dialog.Instance.Show("two");
+        for (int i = 0; i < 19; i++) EngineLoop.Frame(0.1f);
+        Assert.False(first == null);
+        EngineLoop.Frame(0.1f);
+        Assert.True(first == null);
+        Assert.Equal(380f, Child("Dialog(Clone)").transform.localPosition.y);
+    }
+
+    [Fact]
+    public void LuaShowsAnAlertAndReadsAnHttpReplyThroughTheWraps()
+    {
+        HttpServer server = new HttpServer();
+        server.Files["/hi"] = "你好";
+        Game.Start(Log + @"function Main()
+            Alert.Instance:Show('quit?', 1, function() add('yes') end, function() add('no') end)
+            URLLoadManager.Instance:Load({ Url = '" + server.Url + @"hi', Complete = function(www) add(www.text) end })
+        end");
+        Assert.Equal("quit?", Child("Alert(Clone)/bg/message").GetComponent<UILabel>().text);
+        Click("Alert(Clone)/bg/btnNo");
+        Assert.True(EngineLoop.RunUntil(() => (string)Game.Lua("_G", "Log")[0] == "no,你好", 5));
+    }
+
+    [Fact]
     public void LoadProgressFromLuaShowsMessageProgressAndDiceThenClosesEvenByItself()
     {
         Game.Start(@"function Main()
@@ -70,8 +97,8 @@ public class UiTests
         end");
         Assert.Equal("hi", Child("LoadProgress(Clone)/message").GetComponent<UILabel>().text);
         Assert.False(Child("LoadProgress(Clone)/progressbar").activeSelf);
-        Main.lua.DoString("lp:ShowProgress(0.25) lp:ChangeShaiziState(false)");
-        Assert.Equal("25%", Child("LoadProgress(Clone)/progressbar/progress").GetComponent<UILabel>().text);
+        Main.lua.DoString("lp:ShowProgress(0.53) lp:ChangeShaiziState(false)");
+        Assert.Equal("53%", Child("LoadProgress(Clone)/progressbar/progress").GetComponent<UILabel>().text);
         Assert.False(Child("LoadProgress(Clone)/message").activeSelf);
         Assert.False(Child("LoadProgress(Clone)/load_shaizi").activeSelf);
         Main.lua.DoString("lp:Close()");

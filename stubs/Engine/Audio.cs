@@ -33,13 +33,13 @@ namespace UnityEngine
 
         public void Pause()
         {
-            isPaused = isPlaying;
+            isPaused = isPaused || isPlaying;
             isPlaying = false;
         }
 
         public void UnPause()
         {
-            isPlaying = isPaused;
+            isPlaying = isPlaying || isPaused;
             isPaused = false;
         }
     }

@@ -71,9 +71,14 @@ namespace UnityEngine
                 Call(mb, "Update", null);
             RunInvokes();
             RunCoroutines(false);
-            for (int i = 0; i < tweens.Count; i++)
+            // A tween added by another's completion starts with the next frame.
+            for (int i = 0, count = tweens.Count; i < count; i++)
             {
-                if (!tweens[i](dt)) tweens.RemoveAt(i--);
+                if (!tweens[i](dt))
+                {
+                    tweens.RemoveAt(i--);
+                    count--;
+                }
             }
             RunCoroutines(true);
             while (toDestroy.Count > 0)
