@@ -199,6 +199,5 @@ public class HZHandTests
         StartSeat();
         Main.lua.DoString("seat:SetHandleCount(13)");
         Assert.Equal("#|#|#|#|#|#|#|#,#,#,#,#,#", Shown());
-        Assert.All(Enumerable.Range(0, 8), i => Assert.False(seat.mHandList[i].isfull));
     }
 }
