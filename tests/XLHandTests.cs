@@ -80,6 +80,8 @@ public class XLHandTests
         Run("h:RemoveSelectedHuanPai()");
         Assert.Equal("1 1 5 19", Row("Hand"));
         Assert.Equal("- - -", Row("Huan"));
+        Run("h:HideSelectHuanPai(20) h:ShowSelectHuanPai()");
+        Assert.Equal("18 20 41", Row("Huan"));
         Run("h:HuanPaiSetValue(string.char(33, 34, 35))");
         Assert.Equal("33 34 35", Row("Huan"));
         Run("h:RevertHuanPai(string.char(33, 34, 35))");

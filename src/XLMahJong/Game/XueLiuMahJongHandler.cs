@@ -531,7 +531,7 @@ namespace XLMahJong.Game
 
         public void ShowSelectHuanPai()
         {
-            ShowRow("Huan", mHuanSelected);
+            ShowRow("Huan", mHuanRow);
         }
 
         /// <summary>
