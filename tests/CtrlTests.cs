@@ -36,12 +36,10 @@ public class CtrlTests
         card.SendMessage("OnDragEnd");
     }
 
-    const string Log = "log = {} function add(s) log[#log + 1] = s end function Log() return table.concat(log, ',') end ";
-
     [Fact]
     public void MahJongCtrlRaisesOnTapPlaysOnSecondTapOrLongDragAndTheShadeCancels()
     {
-        Game.Start(Log + @"GameManager = {}
+        Game.Start(Game.Log + @"GameManager = {}
             function GameManager.OnSelectedCard(go) add('select') end
             function GameManager.PutCard(v) add('put ' .. v) end");
         GameObject shade;
@@ -64,7 +62,7 @@ public class CtrlTests
     [Fact]
     public void XueLiuMahJongCtrlKeepsTheTileWhenLuaRefusesThePlay()
     {
-        Game.Start(Log + @"XLGameManager = {}
+        Game.Start(Game.Log + @"XLGameManager = {}
             function XLGameManager.OnSelectedCard(go, v) add('select ' .. v) end
             function XLGameManager.OnSelectedCardOver(go, v) add('over ' .. v) end
             function XLGameManager.PutCard(v) add('put ' .. v) return v ~= 2 end");

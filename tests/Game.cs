@@ -10,6 +10,8 @@ using Xunit;
 static class Game
 {
     public static GameObject Root;
+    /// <summary>Lua that gathers what a test adds with add(s); Log() reads it back joined by commas.</summary>
+    public const string Log = "log = {} function add(s) log[#log + 1] = s end function Log() return table.concat(log, ',') end ";
 
     public static GameObject Start(string lua)
     {

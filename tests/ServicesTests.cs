@@ -10,8 +10,6 @@ using Xunit;
 
 public class ServicesTests
 {
-    const string Log = "log = {} function add(s) log[#log + 1] = s end function Log() return table.concat(log, ',') end ";
-
     static string LuaLog()
     {
         return (string)Game.Lua("_G", "Log")[0];
@@ -22,7 +20,7 @@ public class ServicesTests
     {
         HttpServer server = new HttpServer();
         server.Files["/api"] = "ok";
-        Game.Start(Log + @"
+        Game.Start(Game.Log + @"
             function Complete(www, arg) add('complete ' .. arg) end
             function Error(e) add('error') end
             get = { Url = '" + server.Url + @"api', Method = 'GET', Data = { { KEY = 'seat', VALUE = '东 1' } }, Complete = Complete, AttachArg = 'get' }
@@ -60,7 +58,7 @@ public class ServicesTests
         Directory.CreateDirectory(Application.persistentDataPath);
         File.WriteAllText(Util.DataPath + "files.txt", "a.lua|1\nb.lua|2\n");
         AppConst.WebUrl = serverVersion == null ? server.Url + "down/" : server.Url;
-        Game.Start(Log + "HallManager = {} function HallManager.OnCheckResUpdate(b) add(tostring(b)) end");
+        Game.Start(Game.Log + "HallManager = {} function HallManager.OnCheckResUpdate(b) add(tostring(b)) end");
         EngineLoop.ApplicationPause(true);
         EngineLoop.Run(0.1f);
         Assert.Equal("", LuaLog());
@@ -149,7 +147,7 @@ public class ServicesTests
         HttpServer server = new HttpServer();
         server.Files["/res/a.lua"] = "print('a')";
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "a.lua");
-        Game.Start(Log + @"function Main()
+        Game.Start(Game.Log + @"function Main()
             local ev = ThreadEvent.New()
             ev.Key = 'UpdateDownload'
             ev.evParams = { '" + server.Url + "res/a.lua', '" + path + @"' }

@@ -78,7 +78,7 @@ public class UiTests
     {
         HttpServer server = new HttpServer();
         server.Files["/hi"] = "你好";
-        Game.Start(Log + @"function Main()
+        Game.Start(Game.Log + @"function Main()
             Alert.Instance:Show('quit?', 1, function() add('yes') end, function() add('no') end)
             URLLoadManager.Instance:Load({ Url = '" + server.Url + @"hi', Complete = function(www) add(www.text) end })
         end");
@@ -113,12 +113,10 @@ public class UiTests
         Assert.Null(Child("LoadProgress(Clone)"));
     }
 
-    const string Log = "log = {} function add(s) log[#log + 1] = s end function Log() return table.concat(log, ',') end ";
-
     [Fact]
     public void InvokeManagerRunsDelayedLuaCallsEarliestFirstAndCancels()
     {
-        Game.Start(Log + @"function Main()
+        Game.Start(Game.Log + @"function Main()
             im = InvokeManager.Get(gameObject)
             local a, b, c = function() add('a') end, function() add('b') end, function() add('c') end
             im:InvokeMethod(a, 1)
@@ -143,7 +141,7 @@ public class UiTests
     [Fact]
     public void InvokeManagerRepeatsALuaCallSkippingTicksWhilePaused()
     {
-        Game.Start(Log + @"function Main()
+        Game.Start(Game.Log + @"function Main()
             im = InvokeManager.Get(gameObject)
             im:InvokeRepeatingMethod(function() add('r') end, 0.1, 0.2)
             im:InvokeRepeatingMethod(function() add('other') end, 0.1, 0.1)
