@@ -24,7 +24,7 @@ public class CheckResource : MonoBehaviour
     IEnumerator OnCheckResUpdate()
     {
         // A time-based query string so the requests differ and cached copies are not returned.
-        string random = "?v=" + System.DateTime.Now.ToString("yyyymmddhhmmss");
+        string random = "?v=" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
         string verUrl = AppConst.WebUrl + "version.txt" + random;
         WWW verWww = new WWW(verUrl);
         yield return verWww;

@@ -56,7 +56,8 @@ public class InvokeManager : MonoBehaviour {
     public void InvokeMethodOverride (LuaFunction func, float timer) {
         InvokeFunMethod funMethod = null;
         if (CheckIsMethodInList (func, ref funMethod)) {
-            invokeMethodList.Remove (funMethod);
+            // As in CancelInvokeMethod: the old entry stays for its own timer to pop.
+            funMethod.funMethod = null;
         }
 
         InvokeFunMethod ifm = new InvokeFunMethod (func, Time.time + timer);

@@ -33,13 +33,12 @@ public class URLLoader : MonoBehaviour
             {
                 foreach (string key in request.data.Keys)
                 {
-                    writeForm.AddField(key, WWW.EscapeURL(request.data[key], Encoding.UTF8));
+                    writeForm.AddField(key, request.data[key]);
                 }
             }
             www = new WWW(this.getUrl(), writeForm);
         }
-        yield return www;
-        if (www != null)
+        while (www != null)
         {
             if (www.isDone)
             {
@@ -56,6 +55,7 @@ public class URLLoader : MonoBehaviour
             {
                 this.Progress(www.progress);
             }
+            yield return null;
         }
     }
 

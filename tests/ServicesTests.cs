@@ -24,7 +24,7 @@ public class ServicesTests
             function Complete(www, arg) add('complete ' .. arg) end
             function Error(e) add('error') end
             get = { Url = '" + server.Url + @"api', Method = 'GET', Data = { { KEY = 'seat', VALUE = '东 1' } }, Complete = Complete, AttachArg = 'get' }
-            post = { Url = '" + server.Url + @"api', Method = 'POST', Data = { { KEY = 'name', VALUE = 'a&b' } }, Complete = Complete, AttachArg = 'post' }
+            post = { Url = '" + server.Url + @"api', Method = 'POST', Data = { { KEY = 'name', VALUE = 'a&b' } }, Complete = Complete, AttachArg = 'post', Progress = function(p) progress = p end }
             bad = { Url = '" + server.Url + @"missing', Complete = Complete, Error = Error }
             empty = { Url = '', Complete = Complete }");
         foreach (string request in new[] { "get", "post", "bad", "empty" })
@@ -34,8 +34,8 @@ public class ServicesTests
         Assert.Contains("complete post", LuaLog());
         Assert.Contains("error", LuaLog());
         Assert.Contains("GET /api?seat=%E4%B8%9C+1", string.Join(";", server.Requests));
-        // URLLoader escapes the value and WWWForm escapes it again.
-        Assert.Contains("POST /api name=a%2526b", server.Requests);
+        Assert.Contains("POST /api name=a%26b", server.Requests);
+        Assert.Equal(0.0, Main.lua["progress"]);
         EngineLoop.Frame(0.02f);
         // The empty Url made no request.
         Assert.Equal(3, server.Requests.Count);

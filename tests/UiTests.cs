@@ -123,6 +123,9 @@ public class UiTests
             im:InvokeMethod(a, 0.2)
             im:InvokeMethodOverride(b, 0.5)
             im:InvokeMethodOverride(b, 0.3)
+            local d = function() add('d') end
+            im:InvokeMethodOverride(d, 0.1)
+            im:InvokeMethodOverride(d, 0.7)
             im:InvokeMethod(c, 0.6)
             im:CancelInvokeMethod(c)
             im:InvokeAction(function() add('action') end, 0.4)
@@ -130,12 +133,13 @@ public class UiTests
         end");
         Game.Advance(0.35f);
         Assert.Equal("b", Game.Lua("_G", "Log")[0]);
-        Game.Advance(0.8f);
-        // The timer set for c (0.6 s) runs the earliest entry left, a.
-        Assert.Equal("b,action,a", Game.Lua("_G", "Log")[0]);
-        Main.lua.DoString("im:InvokeMethod(function() add('d') end, 0.2) im:CancelInvokeMethod()");
+        Game.Advance(0.4f);
+        Assert.Equal("b,action,d", Game.Lua("_G", "Log")[0]);
+        Game.Advance(0.4f);
+        Assert.Equal("b,action,d,a", Game.Lua("_G", "Log")[0]);
+        Main.lua.DoString("im:InvokeMethod(function() add('e') end, 0.2) im:CancelInvokeMethod()");
         Game.Advance(0.5f);
-        Assert.Equal("b,action,a", Game.Lua("_G", "Log")[0]);
+        Assert.Equal("b,action,d,a", Game.Lua("_G", "Log")[0]);
     }
 
     [Fact]
