@@ -116,6 +116,7 @@ public class HZHandTests
         StartSeat();
         GameObject table = new GameObject("table");
         HuaPaiDragDropItem nine = Column(3)[1];
+        Vector3 dropped = nine.transform.position + new Vector3(30, 200, 0);
         Drop(nine, table);
         EngineLoop.Frame(0.02f);
         Assert.Equal("9", Game.Lua("_G", "Played")[0]);
@@ -124,9 +125,14 @@ public class HZHandTests
         Transform outCard = seat.transform.Find("OutCard");
         Assert.Equal("9", outCard.Find("value").GetComponent<UISprite>().spriteName);
         Assert.True(outCard.gameObject.activeSelf);
+        Assert.Equal(dropped, outCard.position);
         Main.lua.DoString("hidden = seat:HideOutCard()");
         Assert.Equal(9.0, Main.lua["hidden"]);
         Assert.False(outCard.gameObject.activeSelf);
+        // Released over nothing at all, the tile is played too.
+        Drop(Column(0)[0], null);
+        Assert.Equal("9,1", Game.Lua("_G", "Played")[0]);
+        Assert.Equal("", Values(0));
     }
 
     [Fact]

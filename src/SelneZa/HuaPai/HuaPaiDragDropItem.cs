@@ -136,7 +136,7 @@ namespace SelneZa.HuaPai
                 mCollider.enabled = true;//碰撞体可用
             }
 
-            if (surface.CompareTag("Container"))//如果是容器
+            if (surface && surface.CompareTag("Container"))//如果是容器
             {
                 HuaPaiContainer target = surface.GetComponent<HuaPaiContainer>();
                 // A drop back on its own group or on a full one falls through, and the tile
@@ -253,7 +253,7 @@ namespace SelneZa.HuaPai
                     return;
                 }
             }
-            else if (surface.CompareTag("Item"))//如果是另一个item
+            else if (surface && surface.CompareTag("Item"))//如果是另一个item
             {
                 byte val = data.value;
                 HuaPaiDragDropItem _item = surface.GetComponent<HuaPaiDragDropItem>();
@@ -366,10 +366,11 @@ namespace SelneZa.HuaPai
                 // A drop outside any group plays the tile. Its group index is kept for
                 // GetCurrentOutPaiPos.
                 byte val = data.position;
+                // The world position of the drop is reported before the tile is played or moved
+                // back.
+                container.handler.GetDropEndPos(mTrans.position);
                 PutCard(this);
                 OptStatus(false);
-                // The world position of the drop is reported before the tile is moved back.
-                container.handler.GetDropEndPos(mTrans.position);
                 // Overrides the start position set by OptStatus(false) with the position at drag
                 // start.
                 mTrans.localPosition = mPos;
