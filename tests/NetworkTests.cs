@@ -88,9 +88,9 @@ public class NetworkTests
         Assert.Equal(new[] { "end", "" }, rd.ReadStrings(2, 8));
     }
 
-    static int StartServer()
+    static int StartServer(string address = "127.0.0.1")
     {
-        TcpListener listener = GameServer.Listen("127.0.0.1", 0);
+        TcpListener listener = GameServer.Listen(address, 0);
         new Thread(() =>
         {
             while (true)
@@ -140,6 +140,52 @@ public class NetworkTests
         Assert.Equal("connected, received 100/2 42 牌", Events());
         Main.lua.DoString("client:SendEmptyData(9, 9)");
         Assert.True(EngineLoop.RunUntil(() => Events().EndsWith("lost"), 5));
+    }
+
+    [Fact]
+    public void PacketsArrivingBetweenTwoFramesAreAllHandledAndACorruptOneIsDropped()
+    {
+        TcpListener listener = GameServer.Listen("127.0.0.1", 0);
+        new Thread(() =>
+        {
+            Socket s = listener.AcceptSocket();
+            byte[] first = new byte[256];
+            ushort size = (ushort)s.Receive(first);
+            NetDefine nd = new NetDefine();
+            GameServer.TakeKey(nd, first, ref size);
+            foreach (int n in new[] { 1, 2, 3 })
+            {
+                DataBase db = new DataBase();
+                db.WriteInt(n);
+                db.WriteString("牌", 8);
+                qualaRixData packet = new qualaRixData(nd);
+                packet.Pack(100, 2, db.data, (ushort)db.len);
+                if (n == 2) packet.buff[13] ^= 0x40;
+                s.Send(packet.buff, (int)packet.bufLen, SocketFlags.None);
+            }
+        }) { IsBackground = true }.Start();
+        Game.Start(Session + @"
+            function Main()
+                client = qualaRix.Net.ClientNetWork.Init('Net'):Create()
+                client:Connect('127.0.0.1', " + ((IPEndPoint)listener.LocalEndpoint).Port + @")
+            end");
+        Assert.True(EngineLoop.RunUntil(() => Events() == "connected", 5));
+        Game.Lua("Net", "Send", Main.lua["client"], 100, 0);
+        Thread.Sleep(300);
+        EngineLoop.Frame(0.02f);
+        Assert.Equal("connected, received 100/2 1 牌, received 100/2 3 牌", Events());
+    }
+
+    [Fact]
+    public void AHostOnIPv6Connects()
+    {
+        int port = StartServer("::1");
+        Game.Start(Session + @"
+            function Main()
+                qualaRix.Net.ClientNetWork.Init('Net'):Create():Connect('::1', " + port + @")
+            end");
+        Assert.True(EngineLoop.RunUntil(() => Events() != "", 5));
+        Assert.Equal("connected", Events());
     }
 
     [Fact]

@@ -41,14 +41,15 @@ namespace qualaRix
         }
         private void getIPType(string serverIp, string serverPorts, out string newServerIp, out AddressFamily mIPType)
         {
-            mIPType = AddressFamily.InterNetwork;
+            mIPType = IPAddress.Parse(serverIp).AddressFamily;
             newServerIp = serverIp;
             try
             {
                 string mIPv6 = GetIPv6(serverIp, serverPorts);
                 if (!String.IsNullOrEmpty(mIPv6))
                 {
-                    // Expected format is "address&&type"; anything else leaves the IPv4 defaults.
+                    // Expected format is "address&&type"; anything else leaves the address and its
+                    // own family.
                     string[] m_StrTemp = System.Text.RegularExpressions.Regex.Split(mIPv6, "&&");
                     if (m_StrTemp != null && m_StrTemp.Length >= 2)
                     {
@@ -225,6 +226,7 @@ namespace qualaRix
             }
             catch (Exception e)
             {
+                if (!isConnecting) { return; }
                 LuaFramework.Util.LogError("ReceiveBody Error: " + e.Message);
                 OnChangeNetAction(NetAction.Failed);
             }

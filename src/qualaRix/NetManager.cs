@@ -17,7 +17,8 @@ namespace qualaRix
         public void AddPacket(NetPacket packet)
         {
             qualaRixData data = new qualaRixData(cs.nd);
-            data.unPack(packet.bytes, packet.head.TCPInfo.wPacketSize);
+            if (data.unPack(packet.bytes, packet.head.TCPInfo.wPacketSize) == 0)
+                return;
             lock (PacketsList)
             {
                 PacketsList.Enqueue(data);
@@ -43,7 +44,7 @@ namespace qualaRix
             {
                 if (! cs.IsNetTest(packet))
                     onhandler(cs,packet);
-                packet = null;
+                packet = GetPacket();
                 result = true;
             }
             return result;

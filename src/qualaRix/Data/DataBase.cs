@@ -591,9 +591,9 @@ namespace qualaRix.Data
 
             //值从第一个\0为终止符
             int i = value.IndexOf('\0');
-            // Cuts at the first null after position 0, so any bytes after it in the fixed field
-            // are dropped. The position has already moved past the whole field.
-            if (i > 0)
+            // Cuts at the first null, so any bytes after it in the fixed field are dropped. The
+            // position has already moved past the whole field.
+            if (i >= 0)
             {
                 value = value.Substring(0, i);
             };
