@@ -133,7 +133,7 @@ namespace qualaRix
                 NetPacket recivePacket = new NetPacket();
                 recivePacket.socket = s;
                 // Every packet starts with an 8-byte header, read first to learn the body length.
-                s.BeginReceive(recivePacket.bytes, 0, 8, 0, new AsyncCallback(ReceiveHeader), recivePacket);
+                s.BeginReceive(recivePacket.bytes, 0, NetPacket.HEAD_LEN, 0, new AsyncCallback(ReceiveHeader), recivePacket);
             }
             catch (Exception e)
             {
@@ -156,11 +156,11 @@ namespace qualaRix
                     return;
                 }
                 recivePacket.readLength += recive;
-                if (recivePacket.readLength < 8)
+                if (recivePacket.readLength < NetPacket.HEAD_LEN)
                 {
                     // Partial header: read only the remaining bytes into the rest of the header
                     // area.
-                    recivePacket.socket.BeginReceive(recivePacket.bytes, recivePacket.readLength, 8 - recivePacket.readLength, 0, new AsyncCallback(ReceiveHeader), recivePacket);
+                    recivePacket.socket.BeginReceive(recivePacket.bytes, recivePacket.readLength, NetPacket.HEAD_LEN - recivePacket.readLength, 0, new AsyncCallback(ReceiveHeader), recivePacket);
                 }
                 else
                 {
@@ -171,12 +171,12 @@ namespace qualaRix
                         // header.
                         netManager.AddPacket(recivePacket);
                         recivePacket.Reset();
-                        recivePacket.socket.BeginReceive(recivePacket.bytes, 0, 8, 0, new AsyncCallback(ReceiveHeader), recivePacket);
+                        recivePacket.socket.BeginReceive(recivePacket.bytes, 0, NetPacket.HEAD_LEN, 0, new AsyncCallback(ReceiveHeader), recivePacket);
                     }
                     else
                     {
                         // Body must fit in the buffer after the 8-byte header.
-                        if (recivePacket.bodyLenght < 0 || recivePacket.bodyLenght > recivePacket.bytes.Length - 8)
+                        if (recivePacket.bodyLenght < 0 || recivePacket.bodyLenght > recivePacket.bytes.Length - NetPacket.HEAD_LEN)
                         {
                             LuaFramework.Util.LogError("ReceiveHeader Error: invalid body length " + recivePacket.bodyLenght);
                             OnChangeNetAction(NetAction.Failed);
@@ -184,7 +184,7 @@ namespace qualaRix
                         }
                         // readLength now counts body bytes only.
                         recivePacket.readLength = 0;
-                        recivePacket.socket.BeginReceive(recivePacket.bytes, 8, recivePacket.bodyLenght, 0, new AsyncCallback(ReceiveBody), recivePacket);
+                        recivePacket.socket.BeginReceive(recivePacket.bytes, NetPacket.HEAD_LEN, recivePacket.bodyLenght, 0, new AsyncCallback(ReceiveBody), recivePacket);
                     }
                 }
             }
@@ -213,7 +213,7 @@ namespace qualaRix
                 {
                     // Continues filling after the bytes already read, e.g. 8 + 10 when 10 of a
                     // 32-byte body arrived, asking for 22 more.
-                    recivePacket.socket.BeginReceive(recivePacket.bytes, 8 + recivePacket.readLength, recivePacket.bodyLenght - recivePacket.readLength, 0, new AsyncCallback(ReceiveBody), recivePacket);
+                    recivePacket.socket.BeginReceive(recivePacket.bytes, NetPacket.HEAD_LEN + recivePacket.readLength, recivePacket.bodyLenght - recivePacket.readLength, 0, new AsyncCallback(ReceiveBody), recivePacket);
                 }
                 else
                 {
@@ -221,7 +221,7 @@ namespace qualaRix
                     // needs.
                     netManager.AddPacket(recivePacket); //接受到完整的一个包
                     recivePacket.Reset();
-                    recivePacket.socket.BeginReceive(recivePacket.bytes, 0, 8, 0, new AsyncCallback(ReceiveHeader), recivePacket);
+                    recivePacket.socket.BeginReceive(recivePacket.bytes, 0, NetPacket.HEAD_LEN, 0, new AsyncCallback(ReceiveHeader), recivePacket);
                 }
             }
             catch (Exception e)
@@ -325,7 +325,7 @@ namespace qualaRix
             // Command 0/1 is echoed back with the same body and reported as handled.
             if (packet != null && packet.head.CommandInfo.wMainCmdID == 0 && packet.head.CommandInfo.wSubCmdID == 1)
             {
-                DataBase buffer = new DataBase(packet.buff, packet.head.TCPInfo.wPacketSize - 8);
+                DataBase buffer = new DataBase(packet.buff, packet.head.TCPInfo.wPacketSize - NetPacket.HEAD_LEN);
                 SendData(0, 1, buffer.data, buffer.len);
 
                 return true;

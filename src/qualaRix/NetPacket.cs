@@ -14,7 +14,7 @@ namespace qualaRix
         public NetPacket()
         {
             readLength = 0;
-            bytes = new byte[MAX_SEND_SIZE + 8];
+            bytes = new byte[MAX_SEND_SIZE + HEAD_LEN];
         }
         public int readLength { get; set; }
         public int bodyLenght { get; set; }

@@ -262,9 +262,9 @@ namespace qualaRix
             //首包特殊处理   
             if (nd.m_dwSendPacketCount == 0)
             {
-                Array.Copy(buff, 8, buff, 12, cbMaxPacket);
+                Array.Copy(buff, NetPacket.HEAD_LEN, buff, NetPacket.HEAD_LEN + 4, cbMaxPacket);
                 //写种子
-                ipos = (uint)((NetPacket.HEAD_LEN));
+                ipos = NetPacket.HEAD_LEN;
                 writeUInt(nd.m_dwSendXorKey);
                 head.TCPInfo.wPacketSize += 4;
                 cbMaxPacket += 4;

@@ -38,7 +38,7 @@ namespace qualaRix.Data
             _data = new byte[len];
             // Skips the first 8 bytes of the received array and keeps the next len bytes, so data
             // must hold at least len + 8 bytes or Array.Copy throws.
-            Array.Copy(data, 8, _data, 0, len);
+            Array.Copy(data, NetPacket.HEAD_LEN, _data, 0, len);
         }
 
         /// <summary>

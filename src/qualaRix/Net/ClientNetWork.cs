@@ -93,7 +93,7 @@ namespace qualaRix.Net
             {
                 // Body length is the packet size minus the 8-byte header, e.g. a 40-byte packet
                 // gives a 32-byte body.
-                qualaRix.Data.DataBase databuffer = new qualaRix.Data.DataBase(packet.buff, packet.head.TCPInfo.wPacketSize - 8);
+                qualaRix.Data.DataBase databuffer = new qualaRix.Data.DataBase(packet.buff, packet.head.TCPInfo.wPacketSize - NetPacket.HEAD_LEN);
                 databuffer.mainID = packet.head.CommandInfo.wMainCmdID;
                 databuffer.subID = packet.head.CommandInfo.wSubCmdID;
                 LuaFramework.Util.CallMethod(moduleName, "OnReceived", databuffer, client);
