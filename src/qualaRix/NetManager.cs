@@ -38,8 +38,7 @@ namespace qualaRix
         public bool handler(Action<ClientSocket, qualaRixData> onhandler)
         {
             bool result = false;
-            qualaRixData packet = null;
-            packet = GetPacket();
+            qualaRixData packet = GetPacket();
             while (packet != null)
             {
                 if (! cs.IsNetTest(packet))
