@@ -111,8 +111,8 @@ namespace XLMahJong.Game
         {
             // Plays the tile only if the script's first return value is true, and then hides it;
             // that value must be a bool or the cast throws.
-            bool gobg = (bool)Util.CallMethod("XLGameManager", "PutCard", mj.value)[0];
-            if (gobg)
+            bool isPut = (bool)Util.CallMethod("XLGameManager", "PutCard", mj.value)[0];
+            if (isPut)
                 mj.gameObject.SetActive(false);
         }
         #endregion
