@@ -77,29 +77,29 @@ public class HuaPaiContainer : MonoBehaviour
 	public void RefreshView(bool isMingPai)
     {
         float totalHeight = 0f;
-        float height2 = 0f;
+        float startHeight = 0f;
         if (isMingPai)
         {
             totalHeight = height / 2;
-            height2 = baseHeight / 2;
+            startHeight = baseHeight / 2;
         }
         else
         {
             totalHeight = height;
-            height2 = baseHeight;
+            startHeight = baseHeight;
         }
         // Spacing is computed for at least 5 and at most 8 slots, so a short column does not
         // spread out and a long one overflows upward. Example: 333 tall, base 120, 3 tiles gives
         // space 213/4 = 53.25.
         int count = Mathf.Clamp(mList.Count, minCount, maxCount);
-        float space = (totalHeight - height2) / (count - 1);
+        float space = (totalHeight - startHeight) / (count - 1);
         // Each tile takes two depth steps, skin and face, and depth falls as i rises so lower
         // tiles cover higher ones.
         int depth = mDepth + 2 * mList.Count;
         for (int i = 0; i < mList.Count; i++)
         {
             mList[i].UpdateDepth(depth);
-            mList[i].transform.localPosition = new Vector3(0f, height2 + i * space, 0f);
+            mList[i].transform.localPosition = new Vector3(0f, startHeight + i * space, 0f);
             depth -= 2;
         }
     }

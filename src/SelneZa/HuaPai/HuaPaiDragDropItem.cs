@@ -150,13 +150,13 @@ namespace SelneZa.HuaPai
                     //设置牌位置的时候缓存牌的是否选中状态
                     bool isSelected = false;
                     //判断当前容器是不是牌池容器牌池容器为8
-                    if (container.index == 8)
+                    if (container.index == MahJongHandler.PoolIndex)
                     {
                         //从牌池中删除这张牌并刷新牌池
                         container.handler.Pool8ToPool(base.gameObject);
                     }
                     //判断目标容器是不是牌池容器牌池容器为8
-                    if (target.index == 8)
+                    if (target.index == MahJongHandler.PoolIndex)
                     {
                         //把当前拖动的牌放到牌池容器中并刷新牌池
                         target.handler.PoolToPool8(base.gameObject);
@@ -191,10 +191,10 @@ namespace SelneZa.HuaPai
                     //list用来存放在当前容器中所有牌的value用于排序使用
                     childValues = new List<MJValue>();
                     //在C#中对容器中所有牌的value排序
-                    List<byte> tval = target.GetContainerValues();
+                    List<byte> targetValues = target.GetContainerValues();
                     // Sorted values are written back to the child objects in order. This needs
                     // GetContainerChilds to return at least as many items as GetContainerValues.
-                    List<byte> sortV = sorthands.SortHandPais(tval);
+                    List<byte> sortV = sorthands.SortHandPais(targetValues);
                     //遍历排序后的集合把排序后的value赋给子节点得到新的子节点的value并且添加到新的集合中
                     for (int i = 0; i < sortV.Count; i++)
                     {
@@ -264,14 +264,14 @@ namespace SelneZa.HuaPai
                     //设置当前拖动牌的选中状态
                     bool isSelected = false;
                     //判断当前容器是不是牌池容器如果是就从牌池中删除这张牌并刷新牌池
-                    if (container.index == 8)
+                    if (container.index == MahJongHandler.PoolIndex)
                     {
                         // Group index 8 is the pool. The handler is told before the tile leaves or
                         // enters it.
                         container.handler.Pool8ToPool(base.gameObject);
                     }
                     //判断另一个容器是不是牌池容器如何是就把拖动的牌放入到牌池容器中并刷新牌池
-                    if (_item.container.index == 8)
+                    if (_item.container.index == MahJongHandler.PoolIndex)
                     {
                         _item.container.handler.PoolToPool8(base.gameObject);
                     }
@@ -303,8 +303,8 @@ namespace SelneZa.HuaPai
                     clist = _item.container.GetContainerChilds();
                     childValues = new List<MJValue>();
                     //C#排序数据
-                    List<byte> val1 = _item.container.GetContainerValues();
-                    List<byte> sortV = sorthands.SortHandPais(val1);
+                    List<byte> targetValues = _item.container.GetContainerValues();
+                    List<byte> sortV = sorthands.SortHandPais(targetValues);
                     //循环子节点
                     for (int i = 0; i < sortV.Count; i++)
                     {
