@@ -29,7 +29,7 @@ namespace qualaRix.Data
             // Fixed capacity of 16384 bytes that never grows; any write past the end throws
             // IndexOutOfRangeException or ArgumentException. mainID and subID are never written
             // into this array by this class.
-            _data = new byte[16384];
+            _data = new byte[NetPacket.MAX_SEND_SIZE];
         }
 
         public DataBase(byte[] data, int len)
