@@ -187,26 +187,26 @@ namespace qualaRix
             ushort cbMaxPacket = (ushort)(dataLen + NetPacket.HEAD_LEN);
             // 加密数据长度，包长-4字节
             ushort cbCryptSize = (ushort)(cbMaxPacket - NetPacket.HEAD_LEN / 2);
-            ushort cbCheckCode = 0;
+            ushort cbPadding = 0;
             // 加密字节长度并补足4字节对齐
             if (cbCryptSize % 4 != 0)
             {
                 //设置加密字节长度,并补足字节数是4的整数倍
-                cbCheckCode = (ushort)(NetPacket.HEAD_LEN / 2 - cbCryptSize % 4);
-                for (int i = 0; i < cbCheckCode; i++)
+                cbPadding = (ushort)(NetPacket.HEAD_LEN / 2 - cbCryptSize % 4);
+                for (int i = 0; i < cbPadding; i++)
                 {
                     buff[NetPacket.HEAD_LEN + dataLen + i] = 0;
                 }
             }
-            byte cbChcekCode = 0;
+            byte cbCheckCode = 0;
             // 映射加密数据
             for (int index = NetPacket.HEAD_LEN / 2; index < cbMaxPacket; index++)
             {
-                cbChcekCode += buff[index];
+                cbCheckCode += buff[index];
                 buff[index] = MapSendByte(buff[index]);
             }
             // 映射值
-            head.TCPInfo.cbCheckCode = (byte)(~cbChcekCode + 1);
+            head.TCPInfo.cbCheckCode = (byte)(~cbCheckCode + 1);
             // 包实际长度
             head.TCPInfo.wPacketSize = cbMaxPacket;
             // 包类型
@@ -235,7 +235,7 @@ namespace qualaRix
             uint pTmpSeed = 4;
             uint pTmpEncrypt = 4;
             // 加密 4字节部分
-            uint dwEncrypCount = (ushort)((cbCryptSize + cbCheckCode) / 4);
+            uint dwEncrypCount = (ushort)((cbCryptSize + cbPadding) / 4);
             for (ushort i = 0; i < dwEncrypCount; i++)
             {
                 //由于len已经此处已经经过字节序转换，从网络序转成主机序
@@ -281,14 +281,14 @@ namespace qualaRix
 
         public uint CrevasseBuffer()
         {
-            ushort cbCheckCode = 0;
+            ushort cbPadding = 0;
             ushort realBuffersize = head.TCPInfo.wPacketSize;
             // 解密加密字节长度并补足4字节对齐
             if (realBuffersize % 4 != 0)
             {
-                cbCheckCode = (ushort)(4 - realBuffersize % 4);
+                cbPadding = (ushort)(4 - realBuffersize % 4);
                 //对加密字节进行空字符补齐
-                for (int i = 0; i < cbCheckCode; i++)
+                for (int i = 0; i < cbPadding; i++)
                 {
                     buff[realBuffersize + i] = 0;
                 }
@@ -297,17 +297,17 @@ namespace qualaRix
             uint dwXorKey = nd.m_dwRecvXorKey;
             uint preInt = NetPacket.HEAD_LEN / 2;
             uint lastInt = NetPacket.HEAD_LEN / 2;
-            uint iFeed = (uint)((realBuffersize + cbCheckCode - NetPacket.HEAD_LEN / 2) / 4);
+            uint iFeed = (uint)((realBuffersize + cbPadding - NetPacket.HEAD_LEN / 2) / 4);
             //解密4字节部分
             for (ushort i = 0; i < iFeed; i++)
             {
-                if (i == iFeed - 1 && cbCheckCode > 0)
+                if (i == iFeed - 1 && cbPadding > 0)
                 {
                     //将不够的用种子值填充
                     byte[] key = BitConverter.GetBytes(nd.m_dwRecvXorKey);
                     if (!BitConverter.IsLittleEndian)
                         Array.Reverse(key);
-                    Array.Copy(key, 4 - cbCheckCode, buff, realBuffersize, cbCheckCode);
+                    Array.Copy(key, 4 - cbPadding, buff, realBuffersize, cbPadding);
                 }
                 //取值计算种子
                 ipos = lastInt;
