@@ -171,7 +171,11 @@ public class NetworkTests
             end");
         Assert.True(EngineLoop.RunUntil(() => Events() == "connected", 5));
         Game.Lua("Net", "Send", Main.lua["client"], 100, 0);
-        Thread.Sleep(300);
+        // No frame runs until the two sound packets are queued.
+        System.Collections.Queue queue = (System.Collections.Queue)typeof(NetManager)
+            .GetField("PacketsList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(((ClientSocket)Main.lua["client"]).netManager);
+        Assert.True(SpinWait.SpinUntil(() => queue.Count >= 2, 5000));
         EngineLoop.Frame(0.02f);
         Assert.Equal("connected, received 100/2 1 牌, received 100/2 3 牌", Events());
     }
